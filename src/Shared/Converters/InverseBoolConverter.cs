@@ -1,0 +1,18 @@
+using System;
+using System.Globalization;
+using PelraTo.Shared.Extensions;
+using Xamarin.Forms;
+
+namespace PelraTo.Shared.Converters
+{
+    /// <summary>
+    /// Negates a bool through its integer form, so true gives false and false gives true.
+    /// </summary>
+    public class InverseBoolConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => ((bool)value).ToInt() == 0;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotImplementedException();
+    }
+}

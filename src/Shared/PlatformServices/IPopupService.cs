@@ -1,0 +1,12 @@
+using System;
+
+namespace PelraTo.Shared.PlatformServices
+{
+    /// <summary>
+    /// Shows a dialog with two buttons, each with its own action.
+    /// </summary>
+    public interface IPopupService
+    {
+        void Show(string title, string content, string firstButtonText, Action firstButtonAction, string secondButtonText, Action secondButtonAction);
+    }
+}

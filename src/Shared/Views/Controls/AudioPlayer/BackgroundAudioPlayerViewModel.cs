@@ -1,0 +1,220 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows.Input;
+
+using PelraTo.Shared.Commands;
+using PelraTo.Shared.Constants;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace PelraTo.Shared.Views.Controls.AudioPlayer
+{
+  /// <summary>
+  /// View model for the background music player; owns the IAudioPlayer it is given and destroys it
+  /// on Dispose.
+  /// </summary>
+  public class BackgroundAudioPlayerViewModel : BindableObject, IDisposable
+  {
+    private readonly IAudioPlayer audioPlayer;
+    private string backgroundMusicFile;
+    private bool fileIsLoaded;
+    private BackgroundMusicEnum backgroundMusicType;
+
+    public BackgroundMusicEnum BackgroundMusicType
+    {
+      get => this.backgroundMusicType;
+      set
+      {
+        if (this.backgroundMusicType == value)
+          return;
+
+        this.backgroundMusicType = value;
+        this.OnPropertyChanged(nameof(this.BackgroundMusicType));
+        // The file property is raised as well because bindings on the file depend on the chosen
+        // type.
+        this.OnPropertyChanged(nameof(this.BackgroundMusicFile));
+      }
+    }
+
+    public string BackgroundMusicFile
+    {
+      get => this.backgroundMusicFile;
+      set
+      {
+        if (string.Equals(this.backgroundMusicFile, value, StringComparison.Ordinal))
+          return;
+
+        // The old file is marked unloaded and stopped before the new path is stored, so commands
+        // never act on a stale file. An empty or blank path, or a failed Load, leaves FileIsLoaded
+        // false.
+        this.FileIsLoaded = false;
+        this.DoStop();
+        this.backgroundMusicFile = value;
+        this.OnPropertyChanged(nameof(this.BackgroundMusicFile));
+
+        if (!string.IsNullOrWhiteSpace(value) && this.audioPlayer.Load(value))
+        {
+          this.FileIsLoaded = true;
+        }
+
+        this.OnPropertyChanged();
+      }
+    }
+
+    public bool FileIsLoaded
+    {
+      get => this.fileIsLoaded;
+      set
+      {
+        if (this.fileIsLoaded == value)
+          return;
+
+        this.fileIsLoaded = value;
+        // Commands are rebuilt on each get, so raising these names makes bindings fetch fresh ones
+        // after the loaded state changes.
+        this.OnPropertyChanged(nameof(this.PlayCommand));
+        this.OnPropertyChanged(nameof(this.PauseCommand));
+        this.OnPropertyChanged(nameof(this.StopCommand));
+      }
+    }
+
+    public event EventHandler PlaybackEnded;
+
+    public void ClearPlaybackEnded()
+    {
+      this.PlaybackEnded = null;
+    }
+
+    public ICommand PlayCommand => new RelayCommand(this.DoPlay);
+
+    public ICommand StopCommand => new RelayCommand(this.DoStop);
+
+    public ICommand PauseCommand => new RelayCommand(this.DoPause);
+
+    public BackgroundAudioPlayerViewModel(IAudioPlayer audioPlayer)
+    {
+      this.audioPlayer = audioPlayer;
+      if (audioPlayer != null) {
+        // Removing before adding keeps a handler from being attached twice to the same player.
+        audioPlayer.PlaybackEnded -= this.OnPlayerStopped;
+        audioPlayer.PlaybackEnded += this.OnPlayerStopped;
+        audioPlayer.PlayerPrepared -= this.OnPlayerStarted;
+        audioPlayer.PlayerPrepared += this.OnPlayerStarted;
+      }
+
+      this.LoadSettings();
+    }
+
+    private void LoadSettings()
+    {
+      // Both settings default to false, so with nothing saved the music type is Disabled and no
+      // file loads.
+      bool autoPlay = Preferences.Get(PlayingSettings.AUTO_PLAY_BACKGROUND_MUSIC, false);
+      bool alwaysRandom = Preferences.Get(PlayingSettings.ALWAYS_CHOOSE_RANDOM_FILE, false);
+      if (autoPlay)
+      {
+        if (alwaysRandom)
+        {
+          BackgroundMusicType = BackgroundMusicEnum.RandomFile;
+          // Random mode loads no file here, so Play does nothing until a file is set.
+          BackgroundMusicFile = string.Empty;
+        }
+        else
+        {
+          BackgroundMusicType = BackgroundMusicEnum.SpecifiedFile;
+          BackgroundMusicFile = Preferences.Get(PlayingSettings.SPECIFIED_FILE_PATH, string.Empty);
+        }
+      }
+      else
+      {
+        BackgroundMusicType = BackgroundMusicEnum.Disabled;
+        BackgroundMusicFile = string.Empty;
+      }
+    }
+
+    private Task DoPlay()
+    {
+      if (this.CanPlay())
+      {
+        if (!this.audioPlayer.IsPlaying)
+        {
+          this.audioPlayer?.Play();
+        }
+      }
+
+      return Task.FromResult(0);
+    }
+
+    private bool CanPlay()
+    {
+      IAudioPlayer player = this.audioPlayer;
+      if (player != null && this.FileIsLoaded && this.BackgroundMusicType != BackgroundMusicEnum.Disabled)
+      {
+        return !string.IsNullOrEmpty(this.BackgroundMusicFile) == true;
+      }
+
+      return false;
+    }
+
+    /// <summary>
+    /// Starts playback as soon as the player reports it is prepared.
+    /// </summary>
+    private void OnPlayerStarted(object sender, EventArgs e)
+    {
+      IAudioPlayer player = this.audioPlayer;
+      if (player == null)
+        return;
+
+      player.Play();
+    }
+
+    private void OnPlayerStopped(object sender, EventArgs e)
+    {
+      var handler = this.PlaybackEnded;
+      if (handler != null)
+        handler(sender, e);
+
+      // Replaying on end loops the track; Play runs only while a file is loaded and music is not
+      // Disabled, so a stopped or cleared file ends the loop.
+      this.PlayCommand.Execute(null);
+    }
+
+    private Task DoStop()
+    {
+      IAudioPlayer player = this.audioPlayer;
+      if (player != null)
+        player.Stop();
+
+      return Task.FromResult(0);
+    }
+
+    private Task DoPause()
+    {
+      if (this.FileIsLoaded && this.audioPlayer != null)
+      {
+        IAudioPlayer player = this.audioPlayer;
+        if (player != null)
+          player.Pause();
+      }
+
+      return Task.FromResult(0);
+    }
+
+    public void Dispose()
+    {
+      // Clearing FileIsLoaded first makes a Play triggered by a late playback-ended event do
+      // nothing.
+      this.FileIsLoaded = false;
+      IAudioPlayer player = this.audioPlayer;
+      if (player != null)
+        player.Stop();
+
+      if (this.audioPlayer != null)
+        this.audioPlayer.PlayerPrepared -= this.OnPlayerStarted;
+
+      IAudioPlayer audioPlayer = this.audioPlayer;
+      if (audioPlayer != null)
+        audioPlayer.Destroy();
+    }
+  }
+}
