@@ -13,7 +13,7 @@ namespace PelraTo
         {
             // Set before the await so anything reading the flag during splash navigation already
             // sees the app as in the foreground.
-            foregroundFlag = true;
+            IsAppInForeground = true;
             // async void means an exception thrown by this navigation is not observed by any
             // caller and surfaces on the UI context.
             await NavigateToSplashAsync();

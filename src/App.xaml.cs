@@ -13,10 +13,6 @@ namespace PelraTo
 {
     public partial class App : Application
     {
-        /// <summary>
-        /// Set only by OnSleep and OnResume, so it stays false after OnStart until the first
-        /// resume.
-        /// </summary>
         public bool IsAppInForeground { get; private set; }
         public IServiceProvider ServiceProvider { get; }
         public IRosaryData RosaryData { get; }
@@ -73,7 +69,7 @@ namespace PelraTo
                 .AddHttpClient()
                 .AddLogging();
 
-            services.AddModules(modules);
+            services.RegisterModules(modules);
             services.RegisterModule<NavigationServiceModule>();
             services.RegisterModule<ViewModelModule>();
             // Registers the existing instance, so every resolved IRosaryData shares one object
@@ -91,11 +87,6 @@ namespace PelraTo
         {
             var navigationService = ServiceProvider.GetRequiredService<INavigationService>();
             return navigationService.NavigateToAsync<SplashViewModel>();
-        }
-
-        protected override async void OnStart()
-        {
-            await NavigateToSplashAsync();
         }
 
         protected override void OnSleep()

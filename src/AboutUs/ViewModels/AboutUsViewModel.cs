@@ -9,6 +9,8 @@ using Xamarin.Forms;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.Models;
 using PelraTo.Shared.Commands;
+using PelraTo.Shared.PlatformServices;
+using PelraToResources = PelraTo.Shared.Translations.PelraTo;
 
 namespace PelraTo.AboutUs.ViewModels
 {
@@ -79,7 +81,7 @@ namespace PelraTo.AboutUs.ViewModels
         #region Private Methods
         private void Initialize()
         {
-            Items = new ObservableCollection<AboutUsModel>(_aboutUsData.All());
+            Items = new ObservableCollection<AboutUsModel>(_aboutUsData.Items);
 
             // Guards the First/Last calls below, which would return null on an empty list.
             if (Items.Count > 0)
@@ -117,6 +119,14 @@ namespace PelraTo.AboutUs.ViewModels
                 // a malformed or null address.
                 await DisplayException(exception);
             }
+        }
+
+        private Task DisplayException(Exception exception)
+        {
+            var popup = ServiceProvider.GetService(typeof(IPopupService)) as IPopupService;
+            popup.Show(string.Empty, exception.Message, PelraToResources.PopupDailyReminder_AcceptButton, () => { },
+                PelraToResources.Close, () => { });
+            return Task.CompletedTask;
         }
         #endregion
     }

@@ -39,6 +39,7 @@ namespace App.Embedded
             serviceCollection.AddTransient<IndividualPrayerViewModel>();
             serviceCollection.AddTransient<AboutUsViewModel>();
             serviceCollection.AddTransient<AboutUsDetailsViewModel>();
+            serviceCollection.AddTransient<FeedbackViewModel>();
             serviceCollection.AddTransient<ShareViewModel>();
         }
     }

@@ -1,4 +1,3 @@
-using LocalResources = PelraTo.Resources.Resources;
 using System;
 
 using System.Threading.Tasks;
@@ -10,7 +9,6 @@ using PelraTo.Shared.Navigation;
 using PelraTo.Shared.ViewModels;
 using PelraTo.Shared.Models;
 using PelraTo.Shared.Extensions;
-using PelraTo.Shared.Enumerations;
 using PelraTo.Shared.Providers;
 using PelraTo.Shared.Views.Controls.AudioPlayer;
 
@@ -46,7 +44,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
                 // The previous player is released before it is replaced, so that two players never
                 // hold audio at once.
                 if (_audioPlayerViewModel != null)
-                    _audioPlayerViewModel.Release();
+                    _audioPlayerViewModel.Dispose();
                 _audioPlayerViewModel = value;
                 // A value of null would throw here, so only a non-null player may be assigned.
                 _audioPlayerViewModel.PlaybackEnded += OnPlaybackEnded;
@@ -69,7 +67,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
             }
         }
 
-        public Gradient BackgroundGradient => WelvavanColors.GetBackgroundGradient();
+        public Gradient BackgroundGradient => App.Gradients.IndividualPrayerBackgroundGradient;
 
         public bool IsFullTextCollapsed => (IsFullTextExpanded == false);
         public bool IsFullTextExpanded
@@ -81,7 +79,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
                     return;
                 // A prayer with no full text can never be shown expanded, so a request to expand
                 // it is turned into collapsed.
-                if (CurrentPrayer != null && string.IsNullOrWhiteSpace(CurrentPrayer.FullText))
+                if (CurrentPrayer != null && string.IsNullOrWhiteSpace(CurrentPrayer.Text))
                     value = false;
                 _isFullTextExpanded = value;
                 if (AudioPlayerModel != null)
@@ -102,13 +100,13 @@ namespace PelraTo.IndividualPrayers.ViewModels
         private Task ShowTextAsync()
         {
             IsFullTextExpanded = true;
-            return Task.FromResult(Constants.Zero);
+            return Task.FromResult(0);
         }
 
         private Task HideTextAsync()
         {
             IsFullTextExpanded = false;
-            return Task.FromResult(Constants.Zero);
+            return Task.FromResult(0);
         }
 
         #endregion
@@ -168,7 +166,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
             if (AudioPlayerModel == null)
                 return;
 
-            AudioPlayerModel?.Release();
+            AudioPlayerModel?.Dispose();
         }
 
         #endregion

@@ -1,4 +1,3 @@
-using LocalResources = PelraTo.Resources.Resources;
 using System;
 using System.Threading.Tasks;
 
@@ -8,15 +7,11 @@ using System.Windows.Input;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.ViewModels;
 using PelraTo.Shared.Models;
-using PelraTo.Shared.Logic;
 using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Providers;
 
 using Xamarin.Forms;
 
-using PrayerRegion = PelraTo.Shared.Enumerations.PrayerRegion;
-using PrayerType = PelraTo.Shared.Enumerations.PrayerType;
-using Season = PelraTo.Shared.Enumerations.Season;
 using PelraTo.Shared.Commands;
 using PelraTo.Shared.Views.Controls.ShareView;
 
@@ -62,7 +57,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
 
         private ObservableCollection<PrayerModel> GetPrayers()
         {
-            var children = RosaryData.GetPrayers();
+            var children = RosaryData.GetSinglePrayers();
             // Copies the returned prayers into an observable collection so that the list view can
             // track added and removed items.
             var parents = new ObservableCollection<PrayerModel>(children);

@@ -10,7 +10,7 @@ using PelraTo.Shared;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.PlatformServices;
 using PelraTo.Shared.Providers;
-using PelraTo.Shared.Resources;
+using AppResources = PelraTo.Shared.Translations.PelraTo;
 using PelraTo.Shared.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -59,15 +59,15 @@ namespace PelraTo.Main.ViewModels
                     // Every icon key must exist in the application resources, otherwise the
                     // indexer throws while the menu is being built.
                     Icon = Application.Current.Resources[IconsFont.Praying].ToString(),
-                    Title = AppResources.Menu_Pray,
-                    MenuItemType = MenuItemType.Pray,
+                    Title = AppResources.MainPageTitle,
+                    MenuItemType = MenuItemType.PrayTheRosary,
                     ViewModelType = typeof(PrayTheRosaryViewModel)
                 },
 
                 new MainMenuItem
                 {
                     Icon = Application.Current.Resources[IconsFont.ChurchBell].ToString(),
-                    Title = AppResources.Menu_HowToPray,
+                    Title = AppResources.MasterPageDetail_How_To_Pray,
                     MenuItemType = MenuItemType.HowToPray,
                     ViewModelType = typeof(HowToPrayViewModel)
                 },
@@ -75,7 +75,7 @@ namespace PelraTo.Main.ViewModels
                 new MainMenuItem
                 {
                     Icon = Application.Current.Resources[IconsFont.Bookmark].ToString(),
-                    Title = AppResources.Menu_IndividualPrayers,
+                    Title = AppResources.MasterPageDetail_Individual_Prayers,
                     MenuItemType = MenuItemType.IndividualPrayers,
                     ViewModelType = typeof(IndividualPrayersViewModel)
                 },
@@ -83,7 +83,7 @@ namespace PelraTo.Main.ViewModels
                 new MainMenuItem
                 {
                     Icon = Application.Current.Resources[IconsFont.Info].ToString(),
-                    Title = AppResources.Menu_AboutUs,
+                    Title = AppResources.MasterPageDetail_About_Us,
                     MenuItemType = MenuItemType.AboutUs,
                     ViewModelType = typeof(AboutUsViewModel)
                 },
@@ -91,15 +91,15 @@ namespace PelraTo.Main.ViewModels
                 new MainMenuItem
                 {
                     Icon = Application.Current.Resources[IconsFont.ParCoeur].ToString(),
-                    Title = AppResources.Menu_Donation,
-                    MenuItemType = MenuItemType.Donation,
+                    Title = AppResources.MasterPageDetail_Make_A_Donation,
+                    MenuItemType = MenuItemType.MakeADonation,
                     ViewModelType = typeof(DonationViewModel)
                 },
 
                 new MainMenuItem
                 {
                     Icon = Application.Current.Resources[IconsFont.SettingsOutline].ToString(),
-                    Title = AppResources.Menu_Settings,
+                    Title = AppResources.MasterPageDetail_Settings,
                     MenuItemType = MenuItemType.Settings,
                     ViewModelType = typeof(SettingsViewModel)
                 }
@@ -141,8 +141,8 @@ namespace PelraTo.Main.ViewModels
             // The message is empty, so the popup shows only the title and the two buttons; closing
             // runs an empty action.
             popup.Show(message: string.Empty,
-                       title: AppResources.Menu_Donation,
-                       accept: AppResources.Menu_Donation,
+                       title: AppResources.MasterPageDetail_Make_A_Donation,
+                       accept: AppResources.MasterPageDetail_Make_A_Donation,
                        acceptAction: async () =>
                        {
                            await Browser.OpenAsync($"https://paypal.me/Ellerex?locale.x=fr_FR&country.x=FR", new BrowserLaunchOptions

@@ -1,4 +1,5 @@
 using PelraTo.Shared.Models;
+using PelraToResources = PelraTo.Shared.Translations.PelraTo;
 
 namespace PelraTo.PrayTheRosary.Models
 {

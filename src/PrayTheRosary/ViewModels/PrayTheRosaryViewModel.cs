@@ -10,7 +10,9 @@ using PelraTo.Shared.Commands;
 using PelraTo.PrayTheRosary.Models;
 using PelraTo.Shared.Views.Controls.ShareView;
 using PelraTo.RosaryPrayer.ViewModels;
-using PelraTo.RosaryPrayerPopup.ViewModels;
+using PelraTo.Shared.Navigation;
+using PelraTo.Shared.Providers;
+using PelraToResources = PelraTo.Shared.Translations.PelraTo;
 
 namespace PelraTo.PrayTheRosary.ViewModels
 {
@@ -64,6 +66,19 @@ namespace PelraTo.PrayTheRosary.ViewModels
 
         #endregion
 
+        #region Constructor
+
+        public PrayTheRosaryViewModel(INavigationService navigation, IServiceProvider provider, IRosaryData data)
+            : base(navigation, provider, data)
+        {
+            var today = DateTime.Now.DayOfWeek;
+            RosaryDataModels = new ObservableCollection<RosaryDataModel>(
+                RosaryData.GetRosariesOrderedByDay(today).Select(rosary => getRosaryData(rosary, today)));
+            _shareModel = new ShareViewModel(navigation, provider, data);
+        }
+
+        #endregion
+
         #region Commands
 
         /// <summary>
@@ -90,7 +105,7 @@ namespace PelraTo.PrayTheRosary.ViewModels
         RosaryDataModel getRosaryData(RosaryModel rosary, DayOfWeek dayOfWeek) => new RosaryDataModel
         {
             Rosary = rosary,
-            IsLabelVisible = rosary.DayOfWeek.Contains(dayOfWeek),
+            IsLabelVisible = rosary.DaysOfWeek.Contains(dayOfWeek),
             TodayLabel = DateTime.Now.ToString(PelraToResources.DateFormat)
         };
 

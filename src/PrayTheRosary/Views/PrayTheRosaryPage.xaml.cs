@@ -1,5 +1,4 @@
 using PelraTo.Shared.Helpers.Translations;
-using PelraTo.Shared.IoC;
 using PelraTo.Shared.Views.Controls.NavigationBar;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;

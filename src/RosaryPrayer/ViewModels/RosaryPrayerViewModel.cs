@@ -5,7 +5,6 @@ using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Models;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.Providers;
-using PelraTo.Shared.Resources;
 using PelraTo.Shared.ViewModels;
 using PelraTo.Shared.Views.Controls.AudioPlayer;
 using System;
@@ -85,7 +84,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
                 OnPropertyChanged(nameof(PreviousPrayerCommand));
                 OnPropertyChanged(nameof(NextPrayerWithAutoPlayCommand));
                 OnPropertyChanged(nameof(NextPrayerCommand));
-                Title = _currentMystery.GetTitle();
+                Title = _currentMystery.FullName;
 
                 // Runs before the navigation code reads the first mystery bead, so stepping onto
                 // it shows this mystery's prayer. It needs RosaryScheme to be set already.
@@ -175,20 +174,20 @@ namespace PelraTo.RosaryPrayer.ViewModels
             get
             {
                 var mystery = CurrentMystery;
-                var rosary = mystery?.Rosary;
+                var rosary = mystery?.ParentModel;
                 if (rosary == null || CurrentMystery == null)
-                    return PelraTo.Shared.Resources.Theme.Sorrowful();
+                    return App.Gradients.SorrowfulBackgroundGradient;
 
-                switch (rosary.GetRosaryType())
+                switch (rosary.RosaryType)
                 {
                     case RosaryTypeEnum.Joyful:
-                        return PelraTo.Shared.Resources.Theme.Joyful();
+                        return App.Gradients.JoyfulBackgroundGradient;
                     case RosaryTypeEnum.Luminous:
-                        return PelraTo.Shared.Resources.Theme.Luminous();
+                        return App.Gradients.LuminousBackgroundGradient;
                     case RosaryTypeEnum.Sorrowful:
-                        return PelraTo.Shared.Resources.Theme.Sorrowful();
+                        return App.Gradients.SorrowfulBackgroundGradient;
                     default:
-                        return PelraTo.Shared.Resources.Theme.Glorious();
+                        return App.Gradients.GloriousBackgroundGradient;
                 }
             }
         }
@@ -196,7 +195,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// <summary>
         /// This throws if no scheme part has been set yet.
         /// </summary>
-        public bool IsIntroActive => CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro;
+        public bool IsIntroActive => CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro;
 
         public bool IsFullTextExpanded
         {
@@ -241,7 +240,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// <summary>
         /// This needs a non-null CurrentMystery with its Rosary set.
         /// </summary>
-        public bool IsLastMystery => GetCurrentMysteryIndex() == CurrentMystery.Rosary.Mysteries.Count() - 1;
+        public bool IsLastMystery => GetCurrentMysteryIndex() == CurrentMystery.ParentModel.Mysteries.Count() - 1;
         public bool IsVisibleAnimationView3_top1
         {
             get { return _isVisibleAnimationView3_top1; }
@@ -290,6 +289,8 @@ namespace PelraTo.RosaryPrayer.ViewModels
                 OnPropertyChanged(nameof(IsVisibleAnimationView3_2));
             }
         }
+        public bool IsLeftHanded { get; set; }
+        public bool IsCrossMirrored { get; set; }
         public event EventHandler<RosaryPrayerEventArgs> BeadChanged;
 
         #endregion
@@ -333,21 +334,21 @@ namespace PelraTo.RosaryPrayer.ViewModels
             // Order matters here. RosaryScheme must exist before CurrentMystery, because that
             // setter calls PropagateMystery. AudioPlayerModel must exist before any prayer is set,
             // because the CurrentPrayer setter writes to it without a null check.
-            RosaryScheme = data.GetRosaryScheme();
+            RosaryScheme = data.RosaryScheme;
             AudioPlayerModel = new AudioPlayerViewModel(audioPlayer);
-            BackgroundAudioPlayerViewModel = new BackgroundAudioPlayerViewModel(Background_Music.MysteryMusic());
+            BackgroundAudioPlayerViewModel = new BackgroundAudioPlayerViewModel(AudioPlayerProvider.Instance);
             CurrentMystery = mystery;
             // The page always opens on the first prayer of the first intro bead, whichever mystery
             // was passed in.
-            CurrentRosarySchemePart = RosaryScheme.GetIntro();
+            CurrentRosarySchemePart = RosaryScheme.Intro;
             CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
 
-            SetCurrentPrayer(CurrentBeadPrayer?.BeadPrayerParts.FirstOrDefault());
+            SetCurrentPrayer(CurrentBeadPrayer?.Prayers.FirstOrDefault());
 
-            OnPropertyChanged(nameof(CrossAnimationName));
-            OnPropertyChanged(nameof(NextCrossAnimationName));
-            OnPropertyChanged(nameof(NextImageResourceName));
-            OnPropertyChanged(nameof(PreviousCrossAnimationName));
+            OnPropertyChanged("CrossAnimationName");
+            OnPropertyChanged("NextCrossAnimationName");
+            OnPropertyChanged("NextImageResourceName");
+            OnPropertyChanged("PreviousCrossAnimationName");
         }
 
         /// <summary>
@@ -391,7 +392,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
 
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
+            var partType = CurrentRosarySchemePart.RosarySchemePartType;
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
 
@@ -404,18 +405,18 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             if (currentBeadPrayerNumber != 0)
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
                         }
 
                         break;
                     }
-                case RosarySchemePartTypeEnum.Mysteries:
+                case RosarySchemePartTypeEnum.Mystery:
                     {
                         if (prayerNumber == 0)
                         {
@@ -428,32 +429,32 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 var mysteryNumber = GetCurrentMysteryIndex();
                                 if (mysteryNumber == 0)
                                 {
-                                    CurrentRosarySchemePart = RosaryScheme.GetIntro();
+                                    CurrentRosarySchemePart = RosaryScheme.Intro;
                                 }
                                 else
                                 {
-                                    CurrentMystery = CurrentMystery.Rosary.Mysteries[mysteryNumber - 1];
+                                    CurrentMystery = CurrentMystery.ParentModel.Mysteries[mysteryNumber - 1];
                                 }
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.LastOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
                         }
 
                         break;
                     }
-                case RosarySchemePartTypeEnum.Outro:
+                case RosarySchemePartTypeEnum.Ending:
                     {
                         if (prayerNumber == 0)
                         {
@@ -461,24 +462,24 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             {
                                 // Re-entering the mysteries from the outro always resumes at the
                                 // last mystery of the rosary.
-                                CurrentMystery = CurrentMystery.Rosary.Mysteries.LastOrDefault();
+                                CurrentMystery = CurrentMystery.ParentModel.Mysteries.LastOrDefault();
 
-                                CurrentRosarySchemePart = RosaryScheme.GetMysteries();
+                                CurrentRosarySchemePart = RosaryScheme.Mystery;
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.LastOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
                         }
 
                         break;
@@ -510,12 +511,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
             bool hasDataTransferred = false;
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
+            var partType = CurrentRosarySchemePart.RosarySchemePartType;
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
 
             var beadsCount = CurrentRosarySchemePart.BeadPrayers.Count;
-            var prayersCount = CurrentBeadPrayer.BeadPrayerParts.Count;
+            var prayersCount = CurrentBeadPrayer.Prayers.Count;
 
             switch (partType)
             {
@@ -528,27 +529,27 @@ namespace PelraTo.RosaryPrayer.ViewModels
                         {
                             if (currentBeadPrayerNumber == beadsCount - 1)
                             {
-                                CurrentRosarySchemePart = RosaryScheme.GetMysteries();
+                                CurrentRosarySchemePart = RosaryScheme.Mystery;
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer?.BeadPrayerParts.FirstOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer?.Prayers.FirstOrDefault());
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
                         break;
                     }
-                case RosarySchemePartTypeEnum.Mysteries:
+                case RosarySchemePartTypeEnum.Mystery:
                     {
                         if (prayerNumber == prayersCount - 1)
                         {
@@ -561,14 +562,14 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 // IndexOf returns -1 if the mystery is not in its rosary's list.
                                 // In that case the next mystery read would use index 0.
                                 var mysteryNumber = GetCurrentMysteryIndex(CurrentMystery);
-                                var mysteries = CurrentMystery.Rosary.Mysteries.Count;
+                                var mysteries = CurrentMystery.ParentModel.Mysteries.Count;
                                 if (mysteryNumber == mysteries - 1)
                                 {
-                                    CurrentRosarySchemePart = RosaryScheme.GetOutro();
+                                    CurrentRosarySchemePart = RosaryScheme.Ending;
                                 }
                                 else
                                 {
-                                    CurrentMystery = CurrentMystery.Rosary.Mysteries[mysteryNumber + 1];
+                                    CurrentMystery = CurrentMystery.ParentModel.Mysteries[mysteryNumber + 1];
                                 }
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
@@ -578,18 +579,18 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
                             }
 
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
                             hasBeadChanged = true;
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
                         break;
                     }
-                case RosarySchemePartTypeEnum.Outro:
+                case RosarySchemePartTypeEnum.Ending:
                     {
                         if (prayerNumber == prayersCount - 1)
                         {
@@ -601,12 +602,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             }
 
                             CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
                             hasBeadChanged = true;
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
@@ -646,12 +647,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private int GetPrayerNumber(PrayerModel currentPrayer, BeadPrayerModel bead)
         {
-            return bead.BeadPrayerParts.IndexOf(currentPrayer);
+            return bead.Prayers.IndexOf(currentPrayer);
         }
 
         private int GetCurrentMysteryIndex(MysteryModel currentMystery)
         {
-            return currentMystery.Rosary.Mysteries.IndexOf(_currentMystery);
+            return currentMystery.ParentModel.Mysteries.IndexOf(_currentMystery);
         }
 
         private int GetBeadNumber()
@@ -675,12 +676,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToPreviousPrayer()
         {
-            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro)
+            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro)
             {
-                var introBead = RosaryScheme.GetIntro().BeadPrayers.First();
+                var introBead = RosaryScheme.Intro.BeadPrayers.First();
                 if (CurrentBeadPrayer == introBead)
                 {
-                    var firstPrayer = introBead.BeadPrayerParts.First();
+                    var firstPrayer = introBead.Prayers.First();
                     if (CurrentPrayer == firstPrayer)
                         return false;
                 }
@@ -693,12 +694,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToNextPrayer()
         {
-            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Outro)
+            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Ending)
             {
-                var lastBead = RosaryScheme.GetIntro().BeadPrayers.Last();
+                var lastBead = RosaryScheme.Intro.BeadPrayers.Last();
                 if (CurrentBeadPrayer == lastBead)
                 {
-                    var lastPrayer = lastBead.BeadPrayerParts.Last();
+                    var lastPrayer = lastBead.Prayers.Last();
                     if (CurrentPrayer == lastPrayer)
                         return false;
                 }
@@ -715,13 +716,13 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private void PropagateMystery(MysteryModel mystery)
         {
-            var firstMysteryBead = RosaryScheme.GetMysteries().BeadPrayers.First();
+            var firstMysteryBead = RosaryScheme.Mystery.BeadPrayers.First();
 
-            var prayers = firstMysteryBead.BeadPrayerParts;
+            var prayers = firstMysteryBead.Prayers;
             if (prayers.Count == 2)
                 prayers.RemoveAt(0);
 
-            prayers.Insert(0, mystery.GetMysteryPrayer());
+            prayers.Insert(0, mystery.Prayer);
         }
 
         /// <summary>
@@ -748,7 +749,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         {
             base.OnAppearing();
 
-            BackgroundAudioPlayerViewModel?.PlayBackgroundMusic?.Execute(null);
+            BackgroundAudioPlayerViewModel?.PlayCommand?.Execute(null);
         }
         /// <summary>
         /// Narration and music pause when the page hides. Only the background music resumes in
@@ -758,7 +759,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         {
             base.OnDisappearing();
             AudioPlayerModel?.PauseCommand?.Execute(null);
-            BackgroundAudioPlayerViewModel?.PauseBackgroundMusic?.Execute(null);
+            BackgroundAudioPlayerViewModel?.PauseCommand?.Execute(null);
         }
 
         /// <summary>

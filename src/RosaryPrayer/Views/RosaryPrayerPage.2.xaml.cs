@@ -74,7 +74,7 @@ namespace PelraTo.RosaryPrayer.Views
 
             // Header
             var navBar = new TopNavBar { BackgroundColor = Color.Transparent };
-            navBar.SetValue(TopNavBar.ModeProperty, TopNavBarMode.BackAndTitle);
+            navBar.SetValue(TopNavBar.ModeProperty, TopNavBarMode.LightModal);
             Grid.SetRow(navBar, 0);
             var navBarTitle = new TopNavBarTitle();
             Grid.SetRow(navBarTitle, 0);

@@ -5,6 +5,7 @@ using PelraTo.RosaryPrayer.ViewModels;
 using PelraTo.Shared.Providers;
 using PelraTo.Shared.Views;
 using PelraTo.Shared.Common;
+using PelraTo.Shared.Constants;
 
 namespace PelraTo.RosaryPrayer.Views
 {
@@ -16,38 +17,38 @@ namespace PelraTo.RosaryPrayer.Views
         /// </summary>
         private async void OnBeadChanged(object sender, RosaryPrayerEventArgs e)
         {
-            if (ViewModel.CurrentPrayer.Section == RosarySection.Opening)
+            if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro)
             {
-                if (e.BeadIndex > 0 && e.IsForward)
+                if (e.BeadIndex > 0 && e.MoveForward)
                 {
                     await AnimatePrayerPageForward();
                 }
-                else if (e.BeadIndex < 4 && !e.IsForward)
+                else if (e.BeadIndex < 4 && !e.MoveForward)
                 {
                     await AnimatePrayerPageBackward();
                 }
             }
-            else if (ViewModel.CurrentPrayer.Section == RosarySection.Decades)
+            else if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Mystery)
             {
                 // In the first decade, a forward step from bead zero plays nothing; every later
                 // decade plays on any forward step.
-                if ((e.DecadeIndex == 0 && e.BeadIndex > 0 && e.IsForward) ||
-                    (e.DecadeIndex > 0 && e.IsForward))
+                if ((e.MysteryIndex == 0 && e.BeadIndex > 0 && e.MoveForward) ||
+                    (e.MysteryIndex > 0 && e.MoveForward))
                 {
                     await PlayPauseRosaryForward();
                 }
-                else if (!e.IsForward)
+                else if (!e.MoveForward)
                 {
                     await PlayPauseRosaryBackward();
                 }
             }
-            else if (ViewModel.CurrentPrayer.Section == RosarySection.Closing)
+            else if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Ending)
             {
-                if (e.BeadIndex == 0 && e.IsForward)
+                if (e.BeadIndex == 0 && e.MoveForward)
                 {
                     await PlayPauseRosaryForward();
                 }
-                else if (e.BeadIndex > 0 && !e.IsForward)
+                else if (e.BeadIndex > 0 && !e.MoveForward)
                 {
                     await PlayPauseRosaryBackward();
                 }

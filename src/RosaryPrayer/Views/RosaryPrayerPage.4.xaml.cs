@@ -10,7 +10,7 @@ namespace PelraTo.RosaryPrayer.Views
     
     public partial class RosaryPrayerPage : BaseContentPage
     {
-        private async Task PlayAnimationSequenceAsync()
+        public async Task PlayPauseRosaryBackward()
         {
             SingletonHolder56.a(this).IsAnimating = ArrayData.GetInt(1) != 0;
             // A zero position counts as unset and is replaced with a starting value.

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using Lottie.Forms;
 using static PelraTo.Shared.Views.Controls.AudioPlayer.AudioPlayerView;
 using AudioPlayerView = PelraTo.Shared.Views.Controls.AudioPlayer.AudioPlayerView;
 
@@ -23,6 +24,10 @@ namespace PelraTo.RosaryPrayer.Views
 
         int pendingBeadPosition;
         int pendingPrayerPosition;
+        int prayerFrameIntervals;
+
+        AnimationView IntroAnimation, PrayerAnimation, OutroAnimation, BeadAnimation, ProgressAnimation, CrossAnimation;
+        AudioPlayerView AudioPlayer;
 
         public RosaryPrayerPage()
         {
@@ -97,42 +102,6 @@ namespace PelraTo.RosaryPrayer.Views
         {
             ViewModel.IsAnimating = false;
             PrayerPosition = pendingPrayerPosition;
-        }
-
-        private async void OnBeadChanged(object sender, RosaryPrayerEventArgs e)
-        {
-            switch (e.Type)
-            {
-                case RosaryPrayerEventType.Initial:
-                    try
-                    {
-                        ViewModel.IsAnimating = false;
-                        // SmallBeadSize is exactly the top of BeadPosition's range, so it is
-                        // stored unchanged rather than reset to 0.
-                        BeadPosition = SmallBeadSize;
-                    }
-                    catch (Exception exception)
-                    {
-
-                    }
-
-                    break;
-                case RosaryPrayerEventType.Prayer:
-                    ViewModel.IsAnimating = false;
-                    // LargeBeadSize is exactly the top of PrayerPosition's range, so it is stored
-                    // unchanged.
-                    PrayerPosition = LargeBeadSize;
-                    break;
-                case RosaryPrayerEventType.Digit:
-                    await AnimateAnimationView2(e);
-                    break;
-                case RosaryPrayerEventType.BigDigit:
-                    break;
-                case RosaryPrayerEventType.Continue:
-                    break;
-                case RosaryPrayerEventType.None:
-                    break;
-            }
         }
 
         private void SetPrimaryAnimationVisible(bool isBigDigit)

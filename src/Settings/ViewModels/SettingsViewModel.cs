@@ -7,9 +7,11 @@ using Xamarin.Forms;
 using PelraTo.Settings.Models;
 using PelraTo.Shared.Commands;
 using PelraTo.Shared.Constants;
+using PelraTo.Shared.Navigation;
 using PelraTo.Shared.PlatformServices;
+using PelraTo.Shared.Providers;
 using PelraTo.Shared.ViewModels;
-using Resources = PelraTo.Shared.Constants.ApplicationResource;
+using PelraToResources = PelraTo.Shared.Translations.PelraTo;
 
 
 
@@ -95,8 +97,12 @@ namespace PelraTo.Settings.ViewModels
         #endregion
 
         #region Constructor
-        public SettingsViewModel()
+        public SettingsViewModel(INavigationService navigation, IServiceProvider provider, IRosaryData data,
+            ILocalNotificationService localNotificationService, IPopupService popupService)
+            : base(navigation, provider, data)
         {
+            _localNotificationService = localNotificationService;
+            _popupService = popupService;
             // The items read their selection from stored preferences, so the previous choice is
             // restored each time this view model is built.
             _backgroundMusics = GetBackgroundMusic();
@@ -111,27 +117,27 @@ namespace PelraTo.Settings.ViewModels
             {
                 new BackgroundMusicModel
                 {
-                    Name = Resources.PlayPause.I(),
-                    BackgroundMusicType = BackgroundMusicEnum.playPause,
+                    Name = PelraToResources.SettingsPageMusicType_None,
+                    BackgroundMusicType = BackgroundMusicEnum.None,
                     Description = string.Empty,
                     SelectCommand = MusicItemSelectedCommand,
-                    IsSelected = Preferences.Get(LocalizationResource.PlayPause.ToString(), true)
+                    IsSelected = Preferences.Get(SettingsBackgroundMusicConsts.IsNoneSelected, true)
                 },
                 new BackgroundMusicModel
                 {
-                    Name = Resources.GregorianChant.I(),
-                    BackgroundMusicType = BackgroundMusicEnum.gregorianChant,
+                    Name = PelraToResources.SettingsPageMusicType_AveMaria,
+                    BackgroundMusicType = BackgroundMusicEnum.AveMaria,
                     Description = string.Empty,
                     SelectCommand = MusicItemSelectedCommand,
-                    IsSelected = Preferences.Get(LocalizationResource.GregorianChant.ToString(), false)
+                    IsSelected = Preferences.Get(SettingsBackgroundMusicConsts.IsAveMariaSelected, false)
                 },
                 new BackgroundMusicModel
                 {
-                    Name = Resources.GregorianChant2.I(),
-                    BackgroundMusicType = BackgroundMusicEnum.gregorianChant2,
+                    Name = PelraToResources.SettingsPageMusicType_Nature,
+                    BackgroundMusicType = BackgroundMusicEnum.Nature,
                     Description = string.Empty,
                     SelectCommand = MusicItemSelectedCommand,
-                    IsSelected = Preferences.Get(LocalizationResource.GregorianChant2.ToString(), false)
+                    IsSelected = Preferences.Get(SettingsBackgroundMusicConsts.IsNatureSelected, false)
                 }
             };
         }
@@ -157,17 +163,17 @@ namespace PelraTo.Settings.ViewModels
 
                 musicTypeKey = string.Empty;
 
-                if (musicItem.BackgroundMusicType == BackgroundMusicEnum.playPause)
+                if (musicItem.BackgroundMusicType == BackgroundMusicEnum.None)
                 {
-                    musicTypeKey = LocalizationResource.PlayPause.ToString();
+                    musicTypeKey = SettingsBackgroundMusicConsts.IsNoneSelected;
                 }
-                else if (musicItem.BackgroundMusicType == BackgroundMusicEnum.gregorianChant)
+                else if (musicItem.BackgroundMusicType == BackgroundMusicEnum.AveMaria)
                 {
-                    musicTypeKey = LocalizationResource.GregorianChant.ToString();
+                    musicTypeKey = SettingsBackgroundMusicConsts.IsAveMariaSelected;
                 }
-                else if (musicItem.BackgroundMusicType == BackgroundMusicEnum.gregorianChant2)
+                else if (musicItem.BackgroundMusicType == BackgroundMusicEnum.Nature)
                 {
-                    musicTypeKey = LocalizationResource.GregorianChant2.ToString();
+                    musicTypeKey = SettingsBackgroundMusicConsts.IsNatureSelected;
                 }
 
                 // An enum value without a mapped key is still deselected in memory but is not
@@ -189,7 +195,7 @@ namespace PelraTo.Settings.ViewModels
             {
                 // The picker is toggled only when notifications are enabled. Otherwise, or if the
                 // check throws, nothing changes and false is returned.
-                if (_localNotificationService.AreNotificationsEnabled())
+                if (_localNotificationService.CheckPermission())
                 {
                     IsTimePickerVisible = !IsTimePickerVisible;
                     return true;
@@ -206,8 +212,8 @@ namespace PelraTo.Settings.ViewModels
         private void RemovePickerTime()
         {
             // Cancel is a no-op, so the reminder is removed only after OK is confirmed.
-            _popupService.Show(string.Empty, Resources.RemovePelraToReminder_Msg.I(), Resources.AlertOk.I(),
-                ReminderRemoved, Resources.AlertCancel.I(), () => { });
+            _popupService.Show(string.Empty, PelraToResources.PopupDailyReminder_Message, PelraToResources.PopupDailyReminder_AcceptButton,
+                ReminderRemoved, PelraToResources.PopupDailyReminder_RejectButton, () => { });
         }
 
         private async Task SaveSettingsAsync()
@@ -229,8 +235,8 @@ namespace PelraTo.Settings.ViewModels
                 // Notification id 0 is the same id that ReminderRemoved cancels, so only one daily
                 // reminder is addressed.
                 _localNotificationService.LocalNotification(
-                    Resources.DailyMysteryReminder_MsgTitle.I(),
-                    Resources.DailyMysteryReminder_Msg.I(),
+                    PelraToResources.LocalNotificationDailyReminder_Title,
+                    PelraToResources.LocalNotificationDailyReminder_Body,
                     0,
                     combinedTimeSelected);
 

@@ -21,7 +21,7 @@ namespace PelraTo.Settings.Views
             // Keeps the popup on screen for about one second before it closes itself.
             await Task.Delay(1000);
 
-            await (ContainerRegistration.Container
+            await (App.Instance.ServiceProvider
                 .GetService(typeof(INavigationService)) as INavigationService)
                 .NavigateBackPopupAsync(true);
         }

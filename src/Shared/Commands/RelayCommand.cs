@@ -26,14 +26,14 @@ namespace PelraTo.Shared.Commands
         /// </summary>
         private static Action GetExecuteAction(INavigationService navigationService, Func<Task> execute)
         {
-            if (!(navigationService is null) && navigationService.IsBusy()) return () => Task.FromResult(false);
+            if (!(navigationService is null) && navigationService.IsNavigating) return () => Task.FromResult(false);
             
             return () => execute();
         }
         
         private static Action<object> GetExecuteAction(INavigationService navigationService, Func<object, Task> execute)
         {
-            if (!(navigationService is null) && navigationService.IsBusy()) return (o) => Task.FromResult(false);
+            if (!(navigationService is null) && navigationService.IsNavigating) return (o) => Task.FromResult(false);
             
             return (o) => execute(o);
         }

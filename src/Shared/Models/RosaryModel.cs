@@ -27,6 +27,27 @@ namespace PelraTo.Shared.Models
                 return rosaryType;
             }
         }
+        /// <summary>
+        /// The rosary's translated name.
+        /// </summary>
+        [JsonIgnore]
+        public string TitleLocalized
+        {
+            get
+            {
+                switch (RosaryType)
+                {
+                    case RosaryTypeEnum.Joyful:
+                        return Translations.PelraTo.MainPage_Joyful_Mysteries;
+                    case RosaryTypeEnum.Sorrowful:
+                        return Translations.PelraTo.MainPage_Sorrowful_Mysteries;
+                    case RosaryTypeEnum.Glorious:
+                        return Translations.PelraTo.MainPage_Glorious_Mysteries;
+                    default:
+                        return Translations.PelraTo.MainPage_Luminous_Mysteries;
+                }
+            }
+        }
         [JsonIgnore]
         public IList<MysteryModel> Mysteries
         {

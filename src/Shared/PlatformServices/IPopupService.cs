@@ -7,6 +7,6 @@ namespace PelraTo.Shared.PlatformServices
     /// </summary>
     public interface IPopupService
     {
-        void Show(string title, string content, string firstButtonText, Action firstButtonAction, string secondButtonText, Action secondButtonAction);
+        void Show(string title, string message, string accept, Action acceptAction, string cancel, Action cancelAction);
     }
 }

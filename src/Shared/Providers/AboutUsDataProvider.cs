@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Newtonsoft.Json;
+using PelraTo.Shared.Constants;
 using PelraTo.Shared.Models;
 
 namespace PelraTo.Shared.Providers {
@@ -23,7 +24,7 @@ namespace PelraTo.Shared.Providers {
             try {
                 var asm = typeof(AboutUsDataProvider).GetTypeInfo().Assembly;
 
-                string strItems = this.Load("PelraTo.Shared.Resources.aboutUs.json", asm);
+                string strItems = this.Load(FilesConsts.AboutUsJson, asm);
                 Items = JsonConvert.DeserializeObject<IList<AboutUsModel>>(strItems);
             }
             catch (Exception) {

@@ -18,7 +18,7 @@ namespace PelraTo.Shared.Providers {
         private AudioPlayerProvider() { }
 
         static IAudioPlayer CreateAudioPlayer() {
-            var qq = Application.Current.GetService(typeof(IAudioPlayer)) as IAudioPlayer;
+            var qq = App.Instance.ServiceProvider.GetService(typeof(IAudioPlayer)) as IAudioPlayer;
             return qq;
         }
     }

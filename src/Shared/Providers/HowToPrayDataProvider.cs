@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using PelraTo.Shared.Models;
 using Newtonsoft.Json;
+using PelraTo.Shared.Constants;
 
 namespace PelraTo.Shared.Providers
 {
@@ -29,7 +30,7 @@ namespace PelraTo.Shared.Providers
 
                 // Any failure here, including a missing resource or malformed JSON, is swallowed,
                 // leaving Steps null.
-                prayersJson = LoadResource(HowToPrayResourceFiles.HOW_TO_PRAY_RESOURCE, assembly);
+                prayersJson = LoadResource(FilesConsts.HowToPrayJson, assembly);
 
                 Steps = JsonConvert.DeserializeObject<IList<HowToPrayModel>>(prayersJson);
             }

@@ -7,13 +7,10 @@ namespace PelraTo.Shared.Providers
     /// <summary>
     /// Rosary content loaded from the bundled JSON resources.
     /// </summary>
-    public interface IRosaryData
+    public partial interface IRosaryData
     {
         RosarySchemeModel RosaryScheme { get; }
-        IList<RosaryModel> Rosaries { get; }
-        IList<PrayerModel> Prayers { get; }
 
-        IList<PrayerModel> GetSinglePrayers();
         /// <summary>
         /// Returns the rosaries with the day's mysteries placed according to the weekday.
         /// </summary>

@@ -6,7 +6,7 @@ namespace PelraTo.Shared.Providers
     /// <summary>
     /// Source of the bundled rosaries and prayers.
     /// </summary>
-    public interface IRosaryData
+    public partial interface IRosaryData
     {
         IList<RosaryModel> Rosaries { get; }
         IList<PrayerModel> Prayers { get; }

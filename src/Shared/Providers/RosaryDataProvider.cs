@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using PelraTo.Shared.Constants;
 using PelraTo.Shared.Data.Converters;
 using PelraTo.Shared.Models;
 using Newtonsoft.Json;
@@ -10,6 +11,11 @@ namespace PelraTo.Shared.Providers
 {
     public class RosaryDataProvider : IRosaryData
     {
+        public const int FirstMysteryOrderNumber = 1;
+        public const int SecondMysteryOrderNumber = 2;
+        public const int ThirdMysteryOrderNumber = 3;
+        public const int FourthMysteryOrderNumber = 4;
+
         public RosarySchemeModel RosaryScheme { get; private set; }
         public IList<RosaryModel> Rosaries { get; private set; }
         public IList<PrayerModel> Prayers { get; private set; }
@@ -28,9 +34,9 @@ namespace PelraTo.Shared.Providers
 
                 // If any load or parse throws, the rest is skipped and the properties stay null,
                 // so later lookups return empty lists.
-                prayersJson = LoadResource(RosaryResourceFiles.PRAYERS_RESOURCE, assembly);
-                rosariesJson = LoadResource(RosaryResourceFiles.ROSARIES_RESOURCE, assembly);
-                rosarySchemeJson = LoadResource(RosaryResourceFiles.ROSARY_SCHEME_RESOURCE, assembly);
+                prayersJson = LoadResource(FilesConsts.PrayersJson, assembly);
+                rosariesJson = LoadResource(FilesConsts.RosariesJson, assembly);
+                rosarySchemeJson = LoadResource(FilesConsts.RosarySchemeJson, assembly);
 
                 Prayers = JsonConvert.DeserializeObject<IList<PrayerModel>>(prayersJson);
 
@@ -55,14 +61,14 @@ namespace PelraTo.Shared.Providers
         }
 
         /// <summary>
-        /// Returns a new list of prayers flagged IsSingle, or an empty list if loading failed.
+        /// Returns a new list of prayers flagged IsIndividual, or an empty list if loading failed.
         /// </summary>
         public IList<PrayerModel> GetSinglePrayers()
         {
             if (Prayers == null)
                 return new List<PrayerModel>();
 
-            return Prayers.Where(x => x.IsSingle).ToList();
+            return Prayers.Where(x => x.IsIndividual).ToList();
         }
 
         public IList<RosaryModel> GetRosariesOrderedByDay(DayOfWeek day)
@@ -73,7 +79,7 @@ namespace PelraTo.Shared.Providers
             // Sorting on a bool descending puts rosaries tied to the day first; the stable sort
             // keeps file order within each group. E.g. A(Mon), B(Tue), C(Mon) on Monday gives A,
             // C, B.
-            return Rosaries.OrderByDescending(y => y.AssociatedDays.Contains(day)).ToList();
+            return Rosaries.OrderByDescending(y => y.DaysOfWeek.Contains(day)).ToList();
         }
     }
 }

@@ -672,5 +672,35 @@ namespace PelraTo.Shared.Translations {
                 return ResourceManager.GetString("ShareView_Invite", resourceCulture);
             }
         }
+        
+        public static string Today {
+            get {
+                return ResourceManager.GetString("Today", resourceCulture);
+            }
+        }
+        
+        public static string RosaryGroupTitle {
+            get {
+                return ResourceManager.GetString("RosaryGroupTitle", resourceCulture);
+            }
+        }
+        
+        public static string DateFormat {
+            get {
+                return ResourceManager.GetString("DateFormat", resourceCulture);
+            }
+        }
+        
+        public static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
+            }
+        }
+        
+        public static string ShareView_InviteText {
+            get {
+                return ResourceManager.GetString("ShareView_InviteText", resourceCulture);
+            }
+        }
     }
 }

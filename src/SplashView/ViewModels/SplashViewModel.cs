@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using PelraTo.Services;
 using PelraTo.Shared.Constants;
-using PelraTo.Shared.Model.Entities;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.Providers;
 using PelraTo.Shared.ViewModels;
@@ -30,7 +28,7 @@ namespace PelraTo.SplashView.ViewModels
         {
             // IsBusy stays true for the whole navigation await so bound UI shows the busy state.
             IsBusy = true;
-            await NavigationService.NavigateToNavigationPageAsync();
+            await NavigationService.StartAsync();
             // Not reached if navigation throws, leaving IsBusy true, since there is no
             // try/finally.
             IsBusy = false;

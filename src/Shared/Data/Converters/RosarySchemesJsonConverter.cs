@@ -40,26 +40,26 @@ namespace PelraTo.Shared.Data.Converters
             // any part missing from the JSON stays null and is skipped below.
             serializer.Populate(jObject.CreateReader(), rosaryScheme);
 
-            var openingPrayerModel = rosaryScheme.OpeningPrayer;
+            var openingPrayerModel = rosaryScheme.Intro;
 
             if (openingPrayerModel != null)
             {
-                openingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.OpeningPrayer);
+                openingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.Intro);
             }
 
-            var closingPrayerModel = rosaryScheme.ClosingPrayer;
+            var closingPrayerModel = rosaryScheme.Ending;
 
             if (closingPrayerModel != null)
             {
-                closingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.ClosingPrayer);
+                closingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.Ending);
             }
 
-            var mysteryMeditationPrayerModel = rosaryScheme.MysteryMeditation;
+            var mysteryMeditationPrayerModel = rosaryScheme.Mystery;
 
             if (mysteryMeditationPrayerModel != null)
             {
                 mysteryMeditationPrayerModel.ResolvePrayers(_prayersList,
-                    RosarySchemePartTypeEnum.MysteryMeditationPrayer);
+                    RosarySchemePartTypeEnum.Mystery);
             }
 
             return rosaryScheme;

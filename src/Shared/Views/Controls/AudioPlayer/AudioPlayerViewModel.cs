@@ -148,7 +148,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 					return string.Empty;
 				}
 
-				return "Čte:" + Prayer?.Author;
+				return "Čte:" + Prayer?.WhoReads;
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		{
 			if (positionTimer != null)
 			{
-				positionTimer.Cancel();
+				positionTimer.Stop();
 			}
 
 			// Every 100 ms the timer refreshes position, reader and play icon; a running timer is
@@ -362,7 +362,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		{
 			if (positionTimer != null)
 			{
-				positionTimer.Cancel();
+				positionTimer.Stop();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -402,7 +402,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Cancel();
+				positionTimer.Stop();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -421,7 +421,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Cancel();
+				positionTimer.Stop();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -500,7 +500,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Cancel();
+				positionTimer.Stop();
 			}
 
 			positionTimer = null;

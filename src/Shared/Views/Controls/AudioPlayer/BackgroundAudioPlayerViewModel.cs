@@ -107,27 +107,21 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
     private void LoadSettings()
     {
-      // Both settings default to false, so with nothing saved the music type is Disabled and no
+      // Reads the choice that Settings stores; with nothing saved the music type is None and no
       // file loads.
-      bool autoPlay = Preferences.Get(PlayingSettings.AUTO_PLAY_BACKGROUND_MUSIC, false);
-      bool alwaysRandom = Preferences.Get(PlayingSettings.ALWAYS_CHOOSE_RANDOM_FILE, false);
-      if (autoPlay)
+      if (Preferences.Get(SettingsBackgroundMusicConsts.IsAveMariaSelected, false))
       {
-        if (alwaysRandom)
-        {
-          BackgroundMusicType = BackgroundMusicEnum.RandomFile;
-          // Random mode loads no file here, so Play does nothing until a file is set.
-          BackgroundMusicFile = string.Empty;
-        }
-        else
-        {
-          BackgroundMusicType = BackgroundMusicEnum.SpecifiedFile;
-          BackgroundMusicFile = Preferences.Get(PlayingSettings.SPECIFIED_FILE_PATH, string.Empty);
-        }
+        BackgroundMusicType = BackgroundMusicEnum.AveMaria;
+        BackgroundMusicFile = SettingsBackgroundMusicConsts.File_AveMaria;
+      }
+      else if (Preferences.Get(SettingsBackgroundMusicConsts.IsNatureSelected, false))
+      {
+        BackgroundMusicType = BackgroundMusicEnum.Nature;
+        BackgroundMusicFile = SettingsBackgroundMusicConsts.File_Nature;
       }
       else
       {
-        BackgroundMusicType = BackgroundMusicEnum.Disabled;
+        BackgroundMusicType = BackgroundMusicEnum.None;
         BackgroundMusicFile = string.Empty;
       }
     }
@@ -148,7 +142,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
     private bool CanPlay()
     {
       IAudioPlayer player = this.audioPlayer;
-      if (player != null && this.FileIsLoaded && this.BackgroundMusicType != BackgroundMusicEnum.Disabled)
+      if (player != null && this.FileIsLoaded && this.BackgroundMusicType != BackgroundMusicEnum.None)
       {
         return !string.IsNullOrEmpty(this.BackgroundMusicFile) == true;
       }
@@ -175,7 +169,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
         handler(sender, e);
 
       // Replaying on end loops the track; Play runs only while a file is loaded and music is not
-      // Disabled, so a stopped or cleared file ends the loop.
+      // None, so a stopped or cleared file ends the loop.
       this.PlayCommand.Execute(null);
     }
 
@@ -214,7 +208,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
       IAudioPlayer audioPlayer = this.audioPlayer;
       if (audioPlayer != null)
-        audioPlayer.Destroy();
+        audioPlayer.Dispose();
     }
   }
 }

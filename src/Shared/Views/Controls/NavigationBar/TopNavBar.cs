@@ -1,20 +1,10 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using PelraTo.Shared.Settings;
-using PelraTo.Shared.Views.Base;
-using PelraTo.Shared.Helpers;
 using FFImageLoading.Svg.Forms;
-using PelraTo.Shared.Views.Controls.Carousel;
-using PelraTo.Shared.Events;
 using Xamarin.Essentials;
-using PelraTo.Shared.Audio;
 using PelraTo.Shared.Providers;
-using PelraTo.Shared.Services;
-using FFImageLoading.Utils;
 using FFImageLoading.Forms;
-using FFImageLoading.Work;
-using PelraTo.Shared.Resx;
 using PelraTo.Shared.Models;
 using PelraTo.Shared.Navigation;
 
@@ -254,7 +244,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
         {
             // Resolved on each tap instead of in the constructor, so the service only needs to be
             // registered before the first tap.
-            var navigationService = Model.Resolve<INavigationService>();
+            var navigationService = (INavigationService)App.Instance.ServiceProvider.GetService(typeof(INavigationService));
             switch (Mode)
             {
                 case TopNavBarMode.DarkHome:
@@ -265,7 +255,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
                     break;
                 default:
                     // The returned task is not awaited, so navigation errors are not seen here.
-                    navigationService.GoBackAsync();
+                    navigationService.NavigateBackAsync();
                     break;
             }
         }

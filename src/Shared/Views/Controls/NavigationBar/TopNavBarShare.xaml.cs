@@ -1,4 +1,3 @@
-using PelraTo.Shared.Services.Settings;
 using PelraTo.Shared.Views.Controls.ShareView;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;

@@ -7,8 +7,7 @@ using Xamarin.Forms;
 using System.Threading.Tasks;
 using PelraTo.Shared.Commands;
 using Xamarin.Essentials;
-using PelraTo.Shared.Views.Pages;
-using PelraTo.Shared.AppResources;
+using AppStrings = PelraTo.Shared.Translations.PelraTo;
 
 namespace PelraTo.Shared.Views.Controls.ShareView
 {
@@ -73,19 +72,19 @@ namespace PelraTo.Shared.Views.Controls.ShareView
                 new ShareMenuModel
                 {
                     Icon = App.Images.SvgIconSendPrayer,
-                    Title = AppStrings.Send_A_Prayer_Subject,
+                    Title = AppStrings.ShareView_SendPrayer,
                     SelectCommand = new Command(() => { })
                 },
                 new ShareMenuModel
                 {
                     Icon = App.Images.SvgIconRequestPrayer,
-                    Title = AppStrings.Request_A_Prayer_Subject,
+                    Title = AppStrings.ShareView_RequestPrayer,
                     SelectCommand = new Command(() => { })
                 },
                 new ShareMenuModel
                 {
                     Icon = App.Images.SvgIconInvite,
-                    Title = AppStrings.Invite_A_Friend,
+                    Title = AppStrings.ShareView_Invite,
                     SelectCommand = new Command(InviteAFriend)
                 }
             };

@@ -1,0 +1,12 @@
+using PelraTo.Shared.ViewModels;
+
+namespace App.Embedded
+{
+    /// <summary>
+    /// Tells the page's view model that its page is disappearing (BaseContentPage.OnDisappearing).
+    /// </summary>
+    internal static class SingletonHolder115
+    {
+        public static void Invoke(BaseViewModel viewModel) => viewModel.OnDisappearing();
+    }
+}
