@@ -119,7 +119,7 @@ namespace PelraTo.Host
                 .ToList());
 
         /// <summary>The texts shown on the page in front (and the menu, when it is open).</summary>
-        public IList<string> Texts => Ui.Invoke(() => Shown().SelectMany(TextsOf).Where(t => !string.IsNullOrEmpty(t)).ToList());
+        public IList<string> Texts => Ui.Invoke(() => Shown().SelectMany(Visible).Where(e => !(e is Span)).SelectMany(TextsOf).Where(t => !string.IsNullOrEmpty(t)).ToList());
 
         /// <summary>The image files shown on the page in front.</summary>
         public IList<string> Images => Ui.Invoke(() => Shown().SelectMany(Visible).Select(ImageOf).Where(f => f != null).ToList());

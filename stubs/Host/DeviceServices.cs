@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using PelraTo.Shared.DependencyInjection.Core;
 using PelraTo.Shared.PlatformServices;
@@ -34,12 +35,29 @@ namespace PelraTo.Host
         /// <summary>How long every recording lasts here; kept short.</summary>
         public static TimeSpan Length { get; set; } = TimeSpan.FromSeconds(3);
 
+        private static readonly List<HostAudioPlayer> Players = new List<HostAudioPlayer>();
         private readonly Stopwatch _clock = new Stopwatch();
         private double _startPosition;
         private int _playSession;
 
         public event EventHandler PlaybackEnded;
         public event EventHandler PlayerPrepared;
+
+        public HostAudioPlayer()
+        {
+            lock (Players)
+                Players.Add(this);
+        }
+
+        /// <summary>The players that are sounding now, as a person would hear them.</summary>
+        public static IList<HostAudioPlayer> Playing
+        {
+            get
+            {
+                lock (Players)
+                    return Players.Where(player => player.IsPlaying).ToList();
+            }
+        }
 
         public string FileName { get; private set; }
         public double Duration { get; private set; }
