@@ -1,8 +1,6 @@
 // Stand-in for the Rg.Plugins.Popup package (not served by this machine's NuGet registry): only the members the app calls.
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Rg.Plugins.Popup.Events;
 using Rg.Plugins.Popup.Pages;
 
 namespace Rg.Plugins.Popup.Contracts
@@ -13,10 +11,6 @@ namespace Rg.Plugins.Popup.Contracts
         /// Pages currently shown, bottom first; the last one is on top.
         /// </summary>
         IReadOnlyList<PopupPage> PopupStack { get; }
-
-        event EventHandler<PopupNavigationEventArgs> Pushed;
-
-        event EventHandler<PopupNavigationEventArgs> Popped;
 
         Task PushAsync(PopupPage page, bool animate = true);
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Contracts;
-using Rg.Plugins.Popup.Events;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 
@@ -16,7 +15,7 @@ namespace Rg.Plugins.Popup.Services
 
     /// <summary>
     /// Keeps the popup pages in a stack. It does not send Appearing/Disappearing: whoever hosts
-    /// the pages does that from the Pushed and Popped events.
+    /// the pages does that, as a phone's renderer would.
     /// </summary>
     internal class PopupStackNavigation : IPopupNavigation
     {
@@ -24,10 +23,6 @@ namespace Rg.Plugins.Popup.Services
 
         // A copy, so callers can remove pages while looping over it.
         public IReadOnlyList<PopupPage> PopupStack => stack.ToArray();
-
-        public event EventHandler<PopupNavigationEventArgs> Pushed;
-
-        public event EventHandler<PopupNavigationEventArgs> Popped;
 
         public Task PushAsync(PopupPage page, bool animate = true)
         {
@@ -48,7 +43,6 @@ namespace Rg.Plugins.Popup.Services
             }
 
             stack.Add(page);
-            Pushed?.Invoke(this, new PopupNavigationEventArgs(page));
             return Task.CompletedTask;
         }
 
@@ -101,8 +95,6 @@ namespace Rg.Plugins.Popup.Services
             {
                 page.Parent = null;
             }
-
-            Popped?.Invoke(this, new PopupNavigationEventArgs(page));
         }
     }
 }
