@@ -35,8 +35,7 @@ namespace PelraTo.Tests
 
             var player = ((IndividualPrayerViewModel)host.CurrentViewModel).AudioPlayerModel;
             host.TapImage(App.Images.SvgIconPlay);
-            Assert.Contains(App.Images.SvgIconPause, host.Images);
-            Assert.True(host.WaitUntil(() => player.Position > 0));
+            Assert.True(host.WaitUntil(() => host.Images.Contains(App.Images.SvgIconPause) && player.Position > 0));
             host.TapImage(App.Images.SvgIconPause);
             Assert.Contains(App.Images.SvgIconPlay, host.Images);
             Assert.Empty(HostAudioPlayer.Playing);

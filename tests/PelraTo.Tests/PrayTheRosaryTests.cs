@@ -3,7 +3,9 @@ using System.Linq;
 using PelraTo.PrayTheRosary.ViewModels;
 using PelraTo.PrayTheRosary.Views;
 using PelraTo.Shared.Commands;
+using PelraTo.Shared.Constants;
 using PelraTo.Shared.Models;
+using PelraTo.Shared.Providers;
 using Xamarin.Forms;
 using Xunit;
 
@@ -38,6 +40,23 @@ namespace PelraTo.Tests
                     Assert.Contains(mystery.Prayer.Image, host.Images);
                 }
             }
+        }
+
+        [Theory]
+        [InlineData(DayOfWeek.Monday, RosaryTypeEnum.Joyful)]
+        [InlineData(DayOfWeek.Tuesday, RosaryTypeEnum.Sorrowful)]
+        [InlineData(DayOfWeek.Wednesday, RosaryTypeEnum.Glorious)]
+        [InlineData(DayOfWeek.Thursday, RosaryTypeEnum.Luminous)]
+        [InlineData(DayOfWeek.Friday, RosaryTypeEnum.Sorrowful)]
+        [InlineData(DayOfWeek.Saturday, RosaryTypeEnum.Joyful)]
+        [InlineData(DayOfWeek.Sunday, RosaryTypeEnum.Glorious)]
+        public void EachWeekdayPutsItsRosaryFirstAndKeepsTheOthersInOrder(DayOfWeek day, RosaryTypeEnum expected)
+        {
+            var rosaries = new RosaryDataProvider().GetRosariesOrderedByDay(day);
+
+            Assert.Equal(expected, rosaries[0].RosaryType);
+            var others = new[] { RosaryTypeEnum.Joyful, RosaryTypeEnum.Sorrowful, RosaryTypeEnum.Glorious, RosaryTypeEnum.Luminous }.Where(t => t != expected);
+            Assert.Equal(others, rosaries.Skip(1).Select(r => r.RosaryType));
         }
 
         [Fact]
