@@ -234,8 +234,18 @@ namespace PelraTo.Host
                 popup.SendBackgroundClick();
         });
 
-        /// <summary>The phone's back button.</summary>
-        public bool PressBack() => Invoke(() => CurrentPage.SendBackButtonPressed());
+        /// <summary>
+        /// The phone's back button: the top popup takes it (and closes unless it handles it),
+        /// else the main page, which hands it to the detail's navigation.
+        /// </summary>
+        public void PressBack() => Invoke(() =>
+        {
+            var popup = PopupNavigation.Instance.PopupStack.LastOrDefault();
+            if (popup == null)
+                App.MainPage.SendBackButtonPressed();
+            else if (!popup.SendBackButtonPressed())
+                PopupNavigation.Instance.RemovePageAsync(popup);
+        });
 
         /// <summary>Opens the menu with the bar's button, then taps its entry.</summary>
         public void OpenSection(string menuTitle)
