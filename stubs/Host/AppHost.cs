@@ -211,10 +211,6 @@ namespace PelraTo.Host
             TapElement(image);
         });
 
-        /// <summary>Taps the element that the predicate picks on the page in front.</summary>
-        public void Tap<T>(Func<T, bool> pick) where T : Element => Invoke(() =>
-            TapElement(Shown().SelectMany(Visible).OfType<T>().First(pick)));
-
         /// <summary>The navigation bar's button (menu on section pages, back on the others).</summary>
         public void TapBarButton() => Invoke(() =>
             TapElement(Visible(CurrentPage).OfType<VisualElement>().First(e => e.AutomationId == "ShareButton")));

@@ -57,7 +57,6 @@ namespace Xamarin.Essentials
     public enum BrowserTitleMode
     {
         Default,
-        Show,
-        Hide
+        Show
     }
 }

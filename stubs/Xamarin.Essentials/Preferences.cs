@@ -9,45 +9,29 @@ namespace Xamarin.Essentials
     public static class Preferences
     {
         private static readonly object Gate = new object();
-        private static readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+        private static readonly Dictionary<string, bool> Values = new Dictionary<string, bool>();
 
-        public static bool Get(string key, bool defaultValue) => GetValue(key, defaultValue);
+        public static bool Get(string key, bool defaultValue)
+        {
+            lock (Gate)
+            {
+                return Values.TryGetValue(key, out bool value) ? value : defaultValue;
+            }
+        }
 
-        public static string Get(string key, string defaultValue) => GetValue(key, defaultValue);
-
-        public static void Set(string key, bool value) => SetValue(key, value);
-
-        public static void Set(string key, string value) => SetValue(key, value);
+        public static void Set(string key, bool value)
+        {
+            lock (Gate)
+            {
+                Values[key] = value;
+            }
+        }
 
         public static void Clear()
         {
             lock (Gate)
             {
                 Values.Clear();
-            }
-        }
-
-        private static T GetValue<T>(string key, T defaultValue)
-        {
-            lock (Gate)
-            {
-                return Values.TryGetValue(key, out object value) && value is T typed ? typed : defaultValue;
-            }
-        }
-
-        private static void SetValue<T>(string key, T value)
-        {
-            lock (Gate)
-            {
-                // Storing null removes the key, so the default is given back next time.
-                if (value == null)
-                {
-                    Values.Remove(key);
-                }
-                else
-                {
-                    Values[key] = value;
-                }
             }
         }
     }

@@ -174,7 +174,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
             get
             {
                 var mystery = CurrentMystery;
-                var rosary = mystery?.ParentModel;
+                var rosary = mystery?.Rosary;
                 if (rosary == null || CurrentMystery == null)
                     return App.Gradients.SorrowfulBackgroundGradient;
 
@@ -195,7 +195,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// <summary>
         /// This throws if no scheme part has been set yet.
         /// </summary>
-        public bool IsIntroActive => CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro;
+        public bool IsIntroActive => CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro;
 
         public bool IsFullTextExpanded
         {
@@ -240,7 +240,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// <summary>
         /// This needs a non-null CurrentMystery with its Rosary set.
         /// </summary>
-        public bool IsLastMystery => GetCurrentMysteryIndex() == CurrentMystery.ParentModel.Mysteries.Count() - 1;
+        public bool IsLastMystery => GetCurrentMysteryIndex() == CurrentMystery.Rosary.Mysteries.Count() - 1;
         public bool IsVisibleAnimationView3_top1
         {
             get { return _isVisibleAnimationView3_top1; }
@@ -343,7 +343,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
             CurrentRosarySchemePart = RosaryScheme.Intro;
             CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
 
-            SetCurrentPrayer(CurrentBeadPrayer?.Prayers.FirstOrDefault());
+            SetCurrentPrayer(CurrentBeadPrayer?.BeadPrayerParts.FirstOrDefault());
 
             OnPropertyChanged("CrossAnimationName");
             OnPropertyChanged("NextCrossAnimationName");
@@ -392,7 +392,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
 
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.RosarySchemePartType;
+            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
 
@@ -405,18 +405,18 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             if (currentBeadPrayerNumber != 0)
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
                         }
 
                         break;
                     }
-                case RosarySchemePartTypeEnum.Mystery:
+                case RosarySchemePartTypeEnum.Mysteries:
                     {
                         if (prayerNumber == 0)
                         {
@@ -433,28 +433,28 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 }
                                 else
                                 {
-                                    CurrentMystery = CurrentMystery.ParentModel.Mysteries[mysteryNumber - 1];
+                                    CurrentMystery = CurrentMystery.Rosary.Mysteries[mysteryNumber - 1];
                                 }
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.LastOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
                         }
 
                         break;
                     }
-                case RosarySchemePartTypeEnum.Ending:
+                case RosarySchemePartTypeEnum.Outro:
                     {
                         if (prayerNumber == 0)
                         {
@@ -462,24 +462,24 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             {
                                 // Re-entering the mysteries from the outro always resumes at the
                                 // last mystery of the rosary.
-                                CurrentMystery = CurrentMystery.ParentModel.Mysteries.LastOrDefault();
+                                CurrentMystery = CurrentMystery.Rosary.Mysteries.LastOrDefault();
 
                                 CurrentRosarySchemePart = RosaryScheme.Mystery;
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.LastOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber - 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.LastOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.LastOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber - 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber - 1]);
                         }
 
                         break;
@@ -511,12 +511,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
             bool hasDataTransferred = false;
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.RosarySchemePartType;
+            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
 
             var beadsCount = CurrentRosarySchemePart.BeadPrayers.Count;
-            var prayersCount = CurrentBeadPrayer.Prayers.Count;
+            var prayersCount = CurrentBeadPrayer.BeadPrayerParts.Count;
 
             switch (partType)
             {
@@ -532,24 +532,24 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 CurrentRosarySchemePart = RosaryScheme.Mystery;
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
-                                SetCurrentPrayer(CurrentBeadPrayer?.Prayers.FirstOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer?.BeadPrayerParts.FirstOrDefault());
                             }
                             else
                             {
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
-                                SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
+                                SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
                                 hasBeadChanged = true;
                             }
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
                         break;
                     }
-                case RosarySchemePartTypeEnum.Mystery:
+                case RosarySchemePartTypeEnum.Mysteries:
                     {
                         if (prayerNumber == prayersCount - 1)
                         {
@@ -562,14 +562,14 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 // IndexOf returns -1 if the mystery is not in its rosary's list.
                                 // In that case the next mystery read would use index 0.
                                 var mysteryNumber = GetCurrentMysteryIndex(CurrentMystery);
-                                var mysteries = CurrentMystery.ParentModel.Mysteries.Count;
+                                var mysteries = CurrentMystery.Rosary.Mysteries.Count;
                                 if (mysteryNumber == mysteries - 1)
                                 {
                                     CurrentRosarySchemePart = RosaryScheme.Ending;
                                 }
                                 else
                                 {
-                                    CurrentMystery = CurrentMystery.ParentModel.Mysteries[mysteryNumber + 1];
+                                    CurrentMystery = CurrentMystery.Rosary.Mysteries[mysteryNumber + 1];
                                 }
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
@@ -579,18 +579,18 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
                             }
 
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
                             hasBeadChanged = true;
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
                         break;
                     }
-                case RosarySchemePartTypeEnum.Ending:
+                case RosarySchemePartTypeEnum.Outro:
                     {
                         if (prayerNumber == prayersCount - 1)
                         {
@@ -602,12 +602,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
                             }
 
                             CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers[currentBeadPrayerNumber + 1];
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers.FirstOrDefault());
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts.FirstOrDefault());
                             hasBeadChanged = true;
                         }
                         else
                         {
-                            SetCurrentPrayer(CurrentBeadPrayer.Prayers[prayerNumber + 1]);
+                            SetCurrentPrayer(CurrentBeadPrayer.BeadPrayerParts[prayerNumber + 1]);
                         }
 
                         hasDataTransferred = true;
@@ -647,12 +647,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private int GetPrayerNumber(PrayerModel currentPrayer, BeadPrayerModel bead)
         {
-            return bead.Prayers.IndexOf(currentPrayer);
+            return bead.BeadPrayerParts.IndexOf(currentPrayer);
         }
 
         private int GetCurrentMysteryIndex(MysteryModel currentMystery)
         {
-            return currentMystery.ParentModel.Mysteries.IndexOf(_currentMystery);
+            return currentMystery.Rosary.Mysteries.IndexOf(_currentMystery);
         }
 
         private int GetBeadNumber()
@@ -676,12 +676,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToPreviousPrayer()
         {
-            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro)
+            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro)
             {
                 var introBead = RosaryScheme.Intro.BeadPrayers.First();
                 if (CurrentBeadPrayer == introBead)
                 {
-                    var firstPrayer = introBead.Prayers.First();
+                    var firstPrayer = introBead.BeadPrayerParts.First();
                     if (CurrentPrayer == firstPrayer)
                         return false;
                 }
@@ -694,12 +694,12 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToNextPrayer()
         {
-            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Ending)
+            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Outro)
             {
                 var lastBead = RosaryScheme.Intro.BeadPrayers.Last();
                 if (CurrentBeadPrayer == lastBead)
                 {
-                    var lastPrayer = lastBead.Prayers.Last();
+                    var lastPrayer = lastBead.BeadPrayerParts.Last();
                     if (CurrentPrayer == lastPrayer)
                         return false;
                 }
@@ -718,7 +718,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         {
             var firstMysteryBead = RosaryScheme.Mystery.BeadPrayers.First();
 
-            var prayers = firstMysteryBead.Prayers;
+            var prayers = firstMysteryBead.BeadPrayerParts;
             if (prayers.Count == 2)
                 prayers.RemoveAt(0);
 

@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace PelraTo.Shared.Common
 {
     /// <summary>
-    /// Repeats an action on the Xamarin.Forms timer until Stop is called; Stop ends every timer
+    /// Repeats an action on the Xamarin.Forms timer until Cancel is called; Cancel ends every timer
     /// started before it.
     /// </summary>
     public class CancellableTimer
@@ -23,7 +23,7 @@ namespace PelraTo.Shared.Common
 
         public void Start()
         {
-            // Each running timer keeps the token source current at its start, so a later Stop can
+            // Each running timer keeps the token source current at its start, so a later Cancel can
             // still cancel it after the field is replaced.
             var cts = _cts;
             var interval = _interval;
@@ -37,9 +37,9 @@ namespace PelraTo.Shared.Common
             });
         }
 
-        public void Stop()
+        public void Cancel()
         {
-            // Swaps in a fresh source before cancelling the old one, so a Start after Stop runs
+            // Swaps in a fresh source before cancelling the old one, so a Start after Cancel runs
             // again.
             Interlocked.Exchange(ref _cts, new CancellationTokenSource()).Cancel();
         }

@@ -6,8 +6,8 @@ namespace PelraTo.Shared.Constants
     public enum RosarySchemePartTypeEnum
     {
         Intro,
-        Mystery,
-        Ending
+        Mysteries,
+        Outro
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace PelraTo.Shared.Models
 	/// </summary>
 	public class BeadPrayerModel
 	{
-		public IList<PrayerModel> Prayers
+		public IList<PrayerModel> BeadPrayerParts
 		{
 			get => this.prayers;
 			set => this.prayers = value;

@@ -24,7 +24,7 @@ namespace PelraTo.Shared.Models
 
 		public PrayerModel Prayer => _prayer;
 
-		public RosaryModel ParentModel => _parentModel;
+		public RosaryModel Rosary => _parentModel;
 
 		public MysteryModel(
 			int orderNumber,

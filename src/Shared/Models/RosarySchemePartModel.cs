@@ -18,7 +18,7 @@ namespace PelraTo.Shared.Models
 		}
 
         [JsonIgnore]
-		public RosarySchemePartTypeEnum RosarySchemePartType
+		public RosarySchemePartTypeEnum GetRosarySchemePartType
 		{
 			get => type;
 			set => type = value;
@@ -37,7 +37,7 @@ namespace PelraTo.Shared.Models
 		/// </summary>
 		internal void ResolvePrayers(IList<PrayerModel> prayers, RosarySchemePartTypeEnum type)
 		{
-			this.RosarySchemePartType = type;
+			this.GetRosarySchemePartType = type;
 
 			if (BeadPrayerIDs == null)
 			{
@@ -54,9 +54,9 @@ namespace PelraTo.Shared.Models
 			{
 				var beadPrayerModel = new BeadPrayerModel();
 
-				if (beadPrayerModel.Prayers == null)
+				if (beadPrayerModel.BeadPrayerParts == null)
 				{
-					beadPrayerModel.Prayers = new List<PrayerModel>();
+					beadPrayerModel.BeadPrayerParts = new List<PrayerModel>();
 				}
 
 				foreach (var prayerID in beadPrayerIDs)
@@ -67,7 +67,7 @@ namespace PelraTo.Shared.Models
 
 					if (prayer != null)
 					{
-						beadPrayerModel.Prayers.Add(prayer);
+						beadPrayerModel.BeadPrayerParts.Add(prayer);
 					}
 				}
 

@@ -51,7 +51,7 @@ namespace PelraTo.Shared.Data.Converters
 
             if (closingPrayerModel != null)
             {
-                closingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.Ending);
+                closingPrayerModel.ResolvePrayers(_prayersList, RosarySchemePartTypeEnum.Outro);
             }
 
             var mysteryMeditationPrayerModel = rosaryScheme.Mystery;
@@ -59,7 +59,7 @@ namespace PelraTo.Shared.Data.Converters
             if (mysteryMeditationPrayerModel != null)
             {
                 mysteryMeditationPrayerModel.ResolvePrayers(_prayersList,
-                    RosarySchemePartTypeEnum.Mystery);
+                    RosarySchemePartTypeEnum.Mysteries);
             }
 
             return rosaryScheme;

@@ -339,7 +339,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		{
 			if (positionTimer != null)
 			{
-				positionTimer.Stop();
+				positionTimer.Cancel();
 			}
 
 			// Every 100 ms the timer refreshes position, reader and play icon; a running timer is
@@ -362,7 +362,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		{
 			if (positionTimer != null)
 			{
-				positionTimer.Stop();
+				positionTimer.Cancel();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -402,7 +402,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Stop();
+				positionTimer.Cancel();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -421,7 +421,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Stop();
+				positionTimer.Cancel();
 			}
 
 			OnNotifyWhoReadsChanged();
@@ -500,7 +500,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			if (positionTimer != null)
 			{
-				positionTimer.Stop();
+				positionTimer.Cancel();
 			}
 
 			positionTimer = null;
