@@ -63,13 +63,13 @@ namespace PelraTo.Host
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             Timer timer = null;
-            timer = new Timer(_ => _ui.Post(__ =>
+            timer = new Timer(_ => _ui.PostTick(() =>
             {
                 if (callback())
                     timer.Change(interval, Timeout.InfiniteTimeSpan);
                 else
                     timer.Dispose();
-            }, null), null, interval, Timeout.InfiniteTimeSpan);
+            }), null, interval, Timeout.InfiniteTimeSpan);
         }
 
         public void QuitApplication() => Console.WriteLine("Quit");

@@ -13,6 +13,7 @@ namespace PelraTo.Host
         private readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
         private readonly Thread _thread;
         private long _processed;
+        private bool _tickRan;
 
         /// <summary>Runs on the UI thread after each piece of work.</summary>
         public event Action ItemProcessed;
@@ -49,7 +50,14 @@ namespace PelraTo.Host
         public void Invoke(Action action) => Invoke(() => { action(); return 0; });
 
         /// <summary>
-        /// Waits until no work has been queued or run for quietMilliseconds (at most maxMilliseconds).
+        /// Queues a timer's tick, which WaitIdle does not wait for: a sounding recording's timers tick
+        /// until it ends.
+        /// </summary>
+        public void PostTick(Action tick) => _queue.Add(() => { tick(); _tickRan = true; });
+
+        /// <summary>
+        /// Waits until no work but timer ticks has been queued or run for quietMilliseconds (at most
+        /// maxMilliseconds).
         /// </summary>
         public void WaitIdle(int quietMilliseconds = 60, int maxMilliseconds = 3000)
         {
@@ -88,7 +96,9 @@ namespace PelraTo.Host
                         Errors.Add(e);
                     Console.Error.WriteLine($"Unhandled in the app: {e}");
                 }
-                Interlocked.Increment(ref _processed);
+                if (!_tickRan)
+                    Interlocked.Increment(ref _processed);
+                _tickRan = false;
             }
         }
     }
