@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using PelraTo.AboutUs.ViewModels;
 using PelraTo.AboutUs.Views;
@@ -11,7 +12,9 @@ using PelraTo.PrayTheRosary.Views;
 using PelraTo.Settings.ViewModels;
 using PelraTo.Settings.Views;
 using PelraTo.Shared.Constants;
+using PelraTo.Shared.Views.Controls.NavigationBar;
 using Xamarin.Essentials;
+using Xamarin.Forms;
 using Xunit;
 
 namespace PelraTo.Tests
@@ -99,5 +102,19 @@ namespace PelraTo.Tests
             host.TapBarButton();
             Assert.True(host.IsMenuShown);
         }
+
+        [Fact]
+        public void BarPaintsItsDefaultColourOrTheOneItsPageSets()
+        {
+            var host = TestSupport.StartApp();
+            Color BarColour() => host.Invoke(() => ((VisualElement)Descendants(host.CurrentPage).OfType<TopNavBar>().Single()).BackgroundColor);
+            Assert.Equal((Color)Application.Current.Resources["PrimaryColor"], BarColour());
+
+            host.OpenSection("How to Pray");
+            Assert.Equal(Color.Transparent, BarColour());
+        }
+
+        private static IEnumerable<Element> Descendants(Element element) =>
+            ((IElementController)element).LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
     }
 }

@@ -59,7 +59,7 @@ namespace PelraTo.AboutUs.ViewModels
                 {
                     // The tapped entry's parameter is passed through as the navigation argument of
                     // the details page.
-                    readMoreTappedCommand = new RelayCommand(async (t) => await OpenReadMore(t));
+                    readMoreTappedCommand = new RelayCommand(async (t) => await OpenReadMore(t), NavigationService);
                 }
 
                 return readMoreTappedCommand;

@@ -71,7 +71,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
         /// <summary>
         /// A new command object is created each time the property is read.
         /// </summary>
-        public ICommand OpenPrayerCommand { get => new RelayCommand(OpenPrayerAsync); }
+        public ICommand OpenPrayerCommand { get => new RelayCommand(OpenPrayerAsync, NavigationService); }
 
         /// <summary>
         /// The tapped prayer is passed as the navigation parameter for the prayer screen.

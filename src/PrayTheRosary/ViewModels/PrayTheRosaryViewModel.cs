@@ -85,7 +85,7 @@ namespace PelraTo.PrayTheRosary.ViewModels
         /// Each read builds a new RelayCommand, so bindings that read it again get a different
         /// instance.
         /// </summary>
-        public ICommand OpenRosaryPrayerCommand => new RelayCommand(openRosaryPrayer);
+        public ICommand OpenRosaryPrayerCommand => new RelayCommand(openRosaryPrayer, NavigationService);
 
         #endregion
 

@@ -303,8 +303,8 @@ namespace PelraTo.RosaryPrayer.ViewModels
         public ICommand ShowTextCommand => new RelayCommand(ShowText);
         public ICommand HideTextCommand => new RelayCommand(HideText);
         public ICommand PreviousPrayerCommand => new RelayCommand(GoToPreviousPrayer);
-        public ICommand NextPrayerWithAutoPlayCommand => new RelayCommand(() => GoToNextPrayer(true));
-        public ICommand NextPrayerCommand => new RelayCommand(() => GoToNextPrayer(false));
+        public ICommand NextPrayerWithAutoPlayCommand => new RelayCommand(() => GoToNextPrayer(true), NavigationService);
+        public ICommand NextPrayerCommand => new RelayCommand(() => GoToNextPrayer(false), NavigationService);
 
         #endregion
 

@@ -93,7 +93,7 @@ namespace PelraTo.Settings.ViewModels
             removeReminderCommand ?? (removeReminderCommand = new Command(RemovePickerTime));
 
         public Command SaveSettingsCommand =>
-            saveSettingsCommand ?? (saveSettingsCommand = new RelayCommand(async () => await SaveSettingsAsync()));
+            saveSettingsCommand ?? (saveSettingsCommand = new RelayCommand(async () => await SaveSettingsAsync(), NavigationService));
         #endregion
 
         #region Constructor

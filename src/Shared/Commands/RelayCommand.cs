@@ -12,30 +12,26 @@ namespace PelraTo.Shared.Commands
     /// </summary>
     public class RelayCommand : Command
     {
-        public RelayCommand(Func<Task> execute) : base(GetExecuteAction(null, execute))
+        public RelayCommand(Func<Task> execute, INavigationService navigationService = null) : base(GetExecuteAction(navigationService, execute))
         {
         }
 
-        public RelayCommand(Func<object, Task> execute) : base(GetExecuteAction(null, execute))
+        public RelayCommand(Func<object, Task> execute, INavigationService navigationService = null) : base(GetExecuteAction(navigationService, execute))
         {
         }
 
         /// <summary>
-        /// The busy check runs once, when the command is built, not on each execution; with a null
-        /// service the delegate always runs.
+        /// The busy check runs on each execution: while the given service navigates, the delegate
+        /// does not run; with a null service it always runs.
         /// </summary>
         private static Action GetExecuteAction(INavigationService navigationService, Func<Task> execute)
         {
-            if (!(navigationService is null) && navigationService.IsNavigating) return () => Task.FromResult(false);
-            
-            return () => execute();
+            return () => { if (navigationService is null || !navigationService.IsNavigating) execute(); };
         }
         
         private static Action<object> GetExecuteAction(INavigationService navigationService, Func<object, Task> execute)
         {
-            if (!(navigationService is null) && navigationService.IsNavigating) return (o) => Task.FromResult(false);
-            
-            return (o) => execute(o);
+            return (o) => { if (navigationService is null || !navigationService.IsNavigating) execute(o); };
         }
     }
 }

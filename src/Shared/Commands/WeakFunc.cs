@@ -54,14 +54,14 @@ namespace PelraTo.Shared.Commands
         {
             get
             {
-                // The owner must still be alive. Without a FuncReference, the method itself must
-                // also still be set.
+                // The owner must still be alive, unless the method is static. Without a
+                // FuncReference, the method itself must also still be set.
                 if (TargetReference == null)
                 {
                     return false;
                 }
 
-                if (TargetReference.IsAlive)
+                if (TargetReference.IsAlive || (Method != null && Method.IsStatic))
                 {
                     if (FuncReference == null)
                     {
@@ -140,8 +140,8 @@ namespace PelraTo.Shared.Commands
 
             TargetReference = new WeakReference(target);
 
-            // A static method leaves FuncReference null, and Execute then returns default without
-            // invoking.
+            // A static method leaves FuncReference null, and Execute then invokes it without a
+            // target.
             if (!func.Method.IsStatic)
             {
                 // The delegate's own target is held weakly as well. For a lambda it is the closure
@@ -170,6 +170,11 @@ namespace PelraTo.Shared.Commands
                     // target alive. Exceptions thrown by the method arrive wrapped in
                     // TargetInvocationException.
                     return (TResult)Method.Invoke(funcTarget, new object[] { arg });
+                }
+
+                if (Method != null && Method.IsStatic)
+                {
+                    return (TResult)Method.Invoke(null, new object[] { arg });
                 }
             }
 

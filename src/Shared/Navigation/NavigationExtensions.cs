@@ -28,9 +28,9 @@ namespace PelraTo.Shared.Navigation
             if (navStack.Count <= 1)
                 return;
 
-            // Only the bottom page is removed, so exactly one page goes per call; a stack of three
-            // leaves two.
-            navigation.RemovePage(navStack[0]);
+            // Every page below the top one is removed, so only the top page is left.
+            foreach (var page in navStack.Take(navStack.Count - 1).ToList())
+                navigation.RemovePage(page);
         }
     }
 }

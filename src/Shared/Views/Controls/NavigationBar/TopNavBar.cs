@@ -56,7 +56,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
         public static readonly BindableProperty TopNavBackgroundColorProperty = BindableProperty.Create("TopNavBackgroundColor", typeof(Color), typeof(TopNavBar), App.Current.Resources["PrimaryColor"], BindingMode.OneWay, null, (d, v, n) =>
       {
           var p = (TopNavBar)d;
-          p.BackgroundColor = (Color)n;
+          ((Grid)p).BackgroundColor = (Color)n;
       });
 
         /// <summary>
@@ -113,6 +113,8 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             // below, so the final size depends on the parent layout.
             WidthRequest = 45;
             HeightRequest = 53;
+            // The default colour raises no property-changed callback, so the grid is given it here.
+            base.BackgroundColor = BackgroundColor;
 
             #region Header Layout
             //Rows and Columns

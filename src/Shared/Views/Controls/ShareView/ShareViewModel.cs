@@ -20,14 +20,14 @@ namespace PelraTo.Shared.Views.Controls.ShareView
             {
                 // Built on first access and cached, so every binding gets the same command
                 // instance.
-                return this.displayMenuCommand ?? (this.displayMenuCommand = new RelayCommand(async () => await DisplayShareMenu()));
+                return this.displayMenuCommand ?? (this.displayMenuCommand = new RelayCommand(async () => await DisplayShareMenu(), NavigationService));
             }
         }
         public Command HideShareMenuCommand
         {
             get
             {
-                return this.hideMenuCommandCommand ?? (this.hideMenuCommandCommand = new RelayCommand(async () => await HideShareMenu()));
+                return this.hideMenuCommandCommand ?? (this.hideMenuCommandCommand = new RelayCommand(async () => await HideShareMenu(), NavigationService));
             }
         }
         #endregion
