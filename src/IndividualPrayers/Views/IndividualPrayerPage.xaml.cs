@@ -21,5 +21,11 @@ namespace PelraTo.IndividualPrayers.Views
             //Keep screen on
             DeviceDisplay.KeepScreenOn = true;
         }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            DeviceDisplay.KeepScreenOn = false;
+        }
     }
 }

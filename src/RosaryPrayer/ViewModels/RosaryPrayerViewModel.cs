@@ -523,8 +523,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
                 case RosarySchemePartTypeEnum.Intro:
                     {
                         // At the last prayer of the last intro bead, navigation moves into the
-                        // mystery part. This path does not set hasBeadChanged, so no stop and no
-                        // BeadChanged event are raised for this step.
+                        // mystery part.
                         if (prayerNumber == prayersCount - 1)
                         {
                             if (currentBeadPrayerNumber == beadsCount - 1)
@@ -533,6 +532,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
 
                                 CurrentBeadPrayer = CurrentRosarySchemePart.BeadPrayers.FirstOrDefault();
                                 SetCurrentPrayer(CurrentBeadPrayer?.BeadPrayerParts.FirstOrDefault());
+                                hasBeadChanged = true;
                             }
                             else
                             {

@@ -32,14 +32,28 @@ namespace PelraTo.RosaryPrayer.Views
         public RosaryPrayerPage()
         {
             InitializeComponent();
-            // The screen stays on from construction, not only while the page is shown.
+            // The screen stays on from construction until the page leaves.
             DeviceDisplay.KeepScreenOn = true;
         }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            DeviceDisplay.KeepScreenOn = false;
+        }
+
+        RosaryPrayerViewModel subscribedViewModel;
 
         protected override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();
 
+            if (subscribedViewModel != null)
+            {
+                subscribedViewModel.BeadChanged -= OnBeadChanged;
+            }
+
+            subscribedViewModel = ViewModel;
             if (ViewModel != null)
             {
                 ViewModel.BeadChanged += OnBeadChanged;

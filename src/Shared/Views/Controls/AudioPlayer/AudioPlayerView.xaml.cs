@@ -6,7 +6,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AudioPlayerView : ContentView
     {
-        public static readonly BindableProperty SourceModelProperty = BindableProperty.Create("SourceModel", typeof(AudioPlayerViewModel), typeof(AudioPlayerViewModel), null);
+        public static readonly BindableProperty SourceModelProperty = BindableProperty.Create("SourceModel", typeof(AudioPlayerViewModel), typeof(AudioPlayerView), null);
 
         #region Properties
         /// <summary>

@@ -61,14 +61,9 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 				// instead of showing the previous file's state.
 				FileIsLoaded = false;
 
-				if (value == null)
-				{
-					return;
-				}
-
 				// Only a load that returns true marks the file as loaded; the notifications below
-				// still run after a failed load so the view clears its text and icons.
-				if (audioPlayer.Load(URLMapper.ToAbsoluteUrl(value))==true)
+				// still run after a failed or null load so the view clears its text and icons.
+				if (value != null && audioPlayer.Load(URLMapper.ToAbsoluteUrl(value))==true)
 				{
 					FileIsLoaded = true;
 				}

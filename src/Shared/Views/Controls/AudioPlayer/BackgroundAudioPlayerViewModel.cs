@@ -204,7 +204,10 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
         player.Stop();
 
       if (this.audioPlayer != null)
+      {
+        this.audioPlayer.PlaybackEnded -= this.OnPlayerStopped;
         this.audioPlayer.PlayerPrepared -= this.OnPlayerStarted;
+      }
 
       IAudioPlayer audioPlayer = this.audioPlayer;
       if (audioPlayer != null)
