@@ -42,7 +42,7 @@ namespace PelraTo.Tests
             {
                 host.Invoke(() => viewModel.NextPrayerCommand.Execute(null));
                 walked.Add(viewModel.CurrentPrayer.Id);
-                if (viewModel.CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Mysteries)
+                if (viewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Mysteries)
                 {
                     Assert.Equal(viewModel.CurrentMystery.FullName, viewModel.Title);
                     Assert.Same(viewModel.CurrentMystery.Prayer, viewModel.CurrentRosarySchemePart.BeadPrayers[0].BeadPrayerParts[0]);
@@ -81,7 +81,7 @@ namespace PelraTo.Tests
 
             Assert.Equal(Enumerable.Reverse(forward), backward.Take(forward.Count));
             Assert.All(backward.Skip(forward.Count), p => Assert.Same(forward[0], p));
-            Assert.Equal(RosarySchemePartTypeEnum.Intro, viewModel.CurrentRosarySchemePart.GetRosarySchemePartType);
+            Assert.Equal(RosarySchemePartTypeEnum.Intro, viewModel.CurrentRosarySchemePart.RosarySchemePartType);
         }
 
         [Fact]

@@ -195,7 +195,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// <summary>
         /// This throws if no scheme part has been set yet.
         /// </summary>
-        public bool IsIntroActive => CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro;
+        public bool IsIntroActive => CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro;
 
         public bool IsFullTextExpanded
         {
@@ -392,7 +392,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
 
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
+            var partType = CurrentRosarySchemePart.RosarySchemePartType;
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
 
@@ -511,7 +511,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
             bool hasDataTransferred = false;
             var hasBeadChanged = false;
 
-            var partType = CurrentRosarySchemePart.GetRosarySchemePartType;
+            var partType = CurrentRosarySchemePart.RosarySchemePartType;
             var prayerNumber = GetPrayerNumber(CurrentPrayer, CurrentBeadPrayer);
             var currentBeadPrayerNumber = GetBeadNumber(CurrentBeadPrayer, CurrentRosarySchemePart);
 
@@ -676,7 +676,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToPreviousPrayer()
         {
-            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro)
+            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro)
             {
                 var introBead = RosaryScheme.Intro.BeadPrayers.First();
                 if (CurrentBeadPrayer == introBead)
@@ -694,7 +694,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         /// </summary>
         private bool CanGoToNextPrayer()
         {
-            if (CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Outro)
+            if (CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Outro)
             {
                 var lastBead = RosaryScheme.Intro.BeadPrayers.Last();
                 if (CurrentBeadPrayer == lastBead)

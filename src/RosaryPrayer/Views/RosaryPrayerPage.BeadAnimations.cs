@@ -17,7 +17,7 @@ namespace PelraTo.RosaryPrayer.Views
         /// </summary>
         private async void OnBeadChanged(object sender, RosaryPrayerEventArgs e)
         {
-            if (ViewModel.CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Intro)
+            if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Intro)
             {
                 if (e.BeadIndex > 0 && e.MoveForward)
                 {
@@ -28,7 +28,7 @@ namespace PelraTo.RosaryPrayer.Views
                     await AnimatePrayerPageBackward();
                 }
             }
-            else if (ViewModel.CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Mysteries)
+            else if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Mysteries)
             {
                 // In the first decade, a forward step from bead zero plays nothing; every later
                 // decade plays on any forward step.
@@ -42,7 +42,7 @@ namespace PelraTo.RosaryPrayer.Views
                     await PlayPauseRosaryBackward();
                 }
             }
-            else if (ViewModel.CurrentRosarySchemePart.GetRosarySchemePartType == RosarySchemePartTypeEnum.Outro)
+            else if (ViewModel.CurrentRosarySchemePart.RosarySchemePartType == RosarySchemePartTypeEnum.Outro)
             {
                 if (e.BeadIndex == 0 && e.MoveForward)
                 {

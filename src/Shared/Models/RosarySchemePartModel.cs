@@ -18,7 +18,7 @@ namespace PelraTo.Shared.Models
 		}
 
         [JsonIgnore]
-		public RosarySchemePartTypeEnum GetRosarySchemePartType
+		public RosarySchemePartTypeEnum RosarySchemePartType
 		{
 			get => type;
 			set => type = value;
@@ -37,7 +37,7 @@ namespace PelraTo.Shared.Models
 		/// </summary>
 		internal void ResolvePrayers(IList<PrayerModel> prayers, RosarySchemePartTypeEnum type)
 		{
-			this.GetRosarySchemePartType = type;
+			this.RosarySchemePartType = type;
 
 			if (BeadPrayerIDs == null)
 			{
