@@ -23,7 +23,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		/// Held weakly, so this view model does not keep the prayer alive; if the prayer is
 		/// collected, Prayer reads as null.
 		/// </summary>
-		private WeakReference<PrayerModel> playerModel;
+		private WeakReference<PrayerModel> prayerReference;
 		private CancellableTimer positionTimer;
 		private const int positionTimerRefreshInterval = 100;
 		private bool isFullTextExpanded;
@@ -43,7 +43,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 			{
 				PrayerModel prayerModel = null;
 
-				playerModel?.TryGetTarget(out prayerModel);
+				prayerReference?.TryGetTarget(out prayerModel);
 
 				return prayerModel;
 			}
@@ -55,7 +55,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 					return;
 				}
 
-				playerModel = new WeakReference<PrayerModel>(value);
+				prayerReference = new WeakReference<PrayerModel>(value);
 
 				// Cleared before loading, so a failed or null load leaves the controls hidden
 				// instead of showing the previous file's state.
@@ -297,8 +297,8 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 				// player.
 				this.audioPlayer.PlaybackEnded -= OnPlaybackEnded;
 				this.audioPlayer.PlaybackEnded += OnPlaybackEnded;
-				audioPlayer.PlayerPrepared -= Log_PlayerPrepared;
-				audioPlayer.PlayerPrepared += Log_PlayerPrepared;
+				audioPlayer.PlayerPrepared -= OnPlayerPrepared;
+				audioPlayer.PlayerPrepared += OnPlayerPrepared;
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
 			// Every 100 ms the timer refreshes position, reader and play icon; a running timer is
 			// cancelled first so only one ever drives updates.
-			positionTimer = new CancellableTimer(System.TimeSpan.FromMilliseconds(positionTimerRefreshInterval),Task_PositionTimerUpdate);
+			positionTimer = new CancellableTimer(System.TimeSpan.FromMilliseconds(positionTimerRefreshInterval),OnPositionTimerTick);
 
 			positionTimer.Start();
 		}
@@ -374,7 +374,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 			playbackEndedEventHandler?.Invoke(sender,e);
 		}
 
-		private void Log_PlayerPrepared(object sender,EventArgs e)
+		private void OnPlayerPrepared(object sender,EventArgs e)
 		{
 			OnNotifyWhoReadsChanged();
 
@@ -503,13 +503,13 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 			if (audioPlayer != null)
 			{
 				audioPlayer.PlaybackEnded -= OnPlaybackEnded;
-				audioPlayer.PlayerPrepared -= Log_PlayerPrepared;
+				audioPlayer.PlayerPrepared -= OnPlayerPrepared;
 			}
 
 			audioPlayer?.Dispose();
 		}
 
-		private void Task_PositionTimerUpdate()
+		private void OnPositionTimerTick()
 		{
 			OnNotifyWhoReadsChanged();
 		}

@@ -96,10 +96,10 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
       this.audioPlayer = audioPlayer;
       if (audioPlayer != null) {
         // Removing before adding keeps a handler from being attached twice to the same player.
-        audioPlayer.PlaybackEnded -= this.OnPlayerStopped;
-        audioPlayer.PlaybackEnded += this.OnPlayerStopped;
-        audioPlayer.PlayerPrepared -= this.OnPlayerStarted;
-        audioPlayer.PlayerPrepared += this.OnPlayerStarted;
+        audioPlayer.PlaybackEnded -= this.OnPlaybackEnded;
+        audioPlayer.PlaybackEnded += this.OnPlaybackEnded;
+        audioPlayer.PlayerPrepared -= this.OnPlayerPrepared;
+        audioPlayer.PlayerPrepared += this.OnPlayerPrepared;
       }
 
       this.LoadSettings();
@@ -153,7 +153,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
     /// <summary>
     /// Starts playback as soon as the player reports it is prepared.
     /// </summary>
-    private void OnPlayerStarted(object sender, EventArgs e)
+    private void OnPlayerPrepared(object sender, EventArgs e)
     {
       IAudioPlayer player = this.audioPlayer;
       if (player == null)
@@ -162,7 +162,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
       player.Play();
     }
 
-    private void OnPlayerStopped(object sender, EventArgs e)
+    private void OnPlaybackEnded(object sender, EventArgs e)
     {
       var handler = this.PlaybackEnded;
       if (handler != null)
@@ -205,8 +205,8 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
       if (this.audioPlayer != null)
       {
-        this.audioPlayer.PlaybackEnded -= this.OnPlayerStopped;
-        this.audioPlayer.PlayerPrepared -= this.OnPlayerStarted;
+        this.audioPlayer.PlaybackEnded -= this.OnPlaybackEnded;
+        this.audioPlayer.PlayerPrepared -= this.OnPlayerPrepared;
       }
 
       IAudioPlayer audioPlayer = this.audioPlayer;
