@@ -78,11 +78,11 @@ namespace PelraTo.HowToPray.ViewModels
         /// </summary>
         public Command<HowToPrayModel> NextStepCommand => nextStepCommand
                                                           ?? (nextStepCommand =
-                                                              new Command<HowToPrayModel>(NextSectionCommand));
+                                                              new Command<HowToPrayModel>(ShowNextSection));
 
         public Command<HowToPrayModel> PreviousStepCommand => previousStepCommand
                                                               ?? (previousStepCommand =
-                                                                  new Command<HowToPrayModel>(PreviousSectionCommand));
+                                                                  new Command<HowToPrayModel>(ShowPreviousSection));
 
         public HowToPrayViewModel(INavigationService navigationService, IServiceProvider provider,
             IRosaryData rosaryData) : base(navigationService, provider, rosaryData)
@@ -104,7 +104,7 @@ namespace PelraTo.HowToPray.ViewModels
             CurrentStep = steps.First();
         }
 
-        private void NextSectionCommand(HowToPrayModel currentHowToPrayModel)
+        private void ShowNextSection(HowToPrayModel currentHowToPrayModel)
         {
             // The index is derived from the step passed in by the command, not from CurrentStep.
             int nextSectionIndex = steps.IndexOf(currentHowToPrayModel) + 1;
@@ -116,7 +116,7 @@ namespace PelraTo.HowToPray.ViewModels
             CurrentStep = steps.ElementAt(nextSectionIndex);
         }
 
-        private void PreviousSectionCommand(HowToPrayModel currentHowToPrayModel)
+        private void ShowPreviousSection(HowToPrayModel currentHowToPrayModel)
         {
             int previousSectionIndex = steps.IndexOf(currentHowToPrayModel) - 1;
 

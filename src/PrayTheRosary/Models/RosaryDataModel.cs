@@ -35,9 +35,9 @@ namespace PelraTo.PrayTheRosary.Models
             {
                 // When the label is hidden, the first format slot gets an empty string rather than
                 // the today word.
-                string isToday = IsLabelVisible ? PelraToResources.Today : string.Empty;
+                string todayText = IsLabelVisible ? PelraToResources.Today : string.Empty;
                 // A null Rosary gives an empty title slot instead of throwing.
-                return string.Format(PelraToResources.RosaryGroupTitle, isToday, Rosary?.TitleLocalized);
+                return string.Format(PelraToResources.RosaryGroupTitle, todayText, Rosary?.TitleLocalized);
             }
         }
         

@@ -562,8 +562,8 @@ namespace PelraTo.RosaryPrayer.ViewModels
                                 // IndexOf returns -1 if the mystery is not in its rosary's list.
                                 // In that case the next mystery read would use index 0.
                                 var mysteryNumber = GetCurrentMysteryIndex(CurrentMystery);
-                                var mysteries = CurrentMystery.Rosary.Mysteries.Count;
-                                if (mysteryNumber == mysteries - 1)
+                                var mysteriesCount = CurrentMystery.Rosary.Mysteries.Count;
+                                if (mysteryNumber == mysteriesCount - 1)
                                 {
                                     CurrentRosarySchemePart = RosaryScheme.Ending;
                                 }

@@ -24,24 +24,24 @@ namespace PelraTo.Shared.Providers {
             try {
                 var asm = typeof(AboutUsDataProvider).GetTypeInfo().Assembly;
 
-                string strItems = this.Load(FilesConsts.AboutUsJson, asm);
-                Items = JsonConvert.DeserializeObject<IList<AboutUsModel>>(strItems);
+                string itemsJson = this.Load(FilesConsts.AboutUsJson, asm);
+                Items = JsonConvert.DeserializeObject<IList<AboutUsModel>>(itemsJson);
             }
             catch (Exception) {
             }
         }
 
-        private string Load(string res, Assembly asmt = null) {
+        private string Load(string resourcePath, Assembly assembly = null) {
 
-            Assembly asm = asmt;
-            if (asmt == null) {
+            Assembly asm = assembly;
+            if (assembly == null) {
                 asm = typeof(AboutUsDataProvider).GetTypeInfo().Assembly;
             }
 
 
             // Returns null when the resource name doesn't match, which makes the StreamReader
             // constructor throw.
-            Stream stream = asm.GetManifestResourceStream(res);
+            Stream stream = asm.GetManifestResourceStream(resourcePath);
             using (var sr = new StreamReader(stream)) {
                 return sr.ReadToEnd();
             }

@@ -18,21 +18,21 @@ namespace PelraTo.Shared.Providers
 
         public HowToPrayDataProvider()
         {
-            LoadRosary();
+            LoadSteps();
         }
 
-        private void LoadRosary()
+        private void LoadSteps()
         {
             try
             {
-                string prayersJson = null;
+                string stepsJson = null;
                 var assembly = typeof(HowToPrayDataProvider).GetTypeInfo().Assembly;
 
                 // Any failure here, including a missing resource or malformed JSON, is swallowed,
                 // leaving Steps null.
-                prayersJson = LoadResource(FilesConsts.HowToPrayJson, assembly);
+                stepsJson = LoadResource(FilesConsts.HowToPrayJson, assembly);
 
-                Steps = JsonConvert.DeserializeObject<IList<HowToPrayModel>>(prayersJson);
+                Steps = JsonConvert.DeserializeObject<IList<HowToPrayModel>>(stepsJson);
             }
             catch (Exception e)
             {

@@ -13,13 +13,13 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
   public class TopNavBar : Grid
   {
         #region SubViews
-        StackLayout sl;
-        Label sv;
+        StackLayout headerLayout;
+        Label headerLabel;
         #endregion
         #region Definitions
         RowDefinition secondRow;
         ColumnDefinition thirdColumn;
-        ColumnDefinition firstColumn;
+        ColumnDefinition fourthColumn;
         #endregion
 
         /// <summary>
@@ -120,12 +120,12 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             //Rows and Columns
             thirdColumn = new ColumnDefinition { Width = new GridLength(16, GridUnitType.Auto) };
             // Added last, this 48-unit column is the fourth, rightmost one.
-            firstColumn = new ColumnDefinition { Width = (GridLength)48 };
+            fourthColumn = new ColumnDefinition { Width = (GridLength)48 };
             ColumnDefinitions = new ColumnDefinitionCollection
             {
                 new ColumnDefinition { Width = (GridLength)54 },
                 new ColumnDefinition { Width=new GridLength(0,GridUnitType.Star)},
-                thirdColumn,firstColumn
+                thirdColumn,fourthColumn
             };
             var firstRow = new RowDefinition { Height = new GridLength(16, GridUnitType.Absolute) };
             secondRow = new RowDefinition { Height = new GridLength(16, GridUnitType.Absolute) };
@@ -148,7 +148,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             Grid.SetRow(view, 0);
 
             //Views
-            sl = new StackLayout
+            headerLayout = new StackLayout
             {
                 HeightRequest = 16,
                 BackgroundColor = BackgroundColor,
@@ -157,7 +157,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
                 Orientation = StackOrientation.Horizontal,
                 HorizontalOptions = LayoutOptions.FillAndExpand
             };
-            sv = new Label
+            headerLabel = new Label
             {
                 Margin = new Thickness(16, 57, 16, 16),
                 WidthRequest = 58,
@@ -167,11 +167,11 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
                 TextColor = Color.Black
             };
             // The label is given no text here.
-            sl.Children.Add(sv);
-            Grid.SetColumnSpan(sl, 199);
-            Children.Add(sl);
+            headerLayout.Children.Add(headerLabel);
+            Grid.SetColumnSpan(headerLayout, 199);
+            Children.Add(headerLayout);
             // Set after Children.Add so this strip goes to row 1 instead of row 2.
-            Grid.SetRow(sl, 1);
+            Grid.SetRow(headerLayout, 1);
             ShareButton = new SvgCachedImage
             {
                 AutomationId="ShareButton",

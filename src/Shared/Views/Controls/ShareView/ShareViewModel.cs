@@ -27,13 +27,13 @@ namespace PelraTo.Shared.Views.Controls.ShareView
         {
             get
             {
-                return this.hideMenuCommandCommand ?? (this.hideMenuCommandCommand = new RelayCommand(async () => await HideShareMenu(), NavigationService));
+                return this.hideMenuCommand ?? (this.hideMenuCommand = new RelayCommand(async () => await HideShareMenu(), NavigationService));
             }
         }
         #endregion
         #region private members
         private Command displayMenuCommand;
-        private Command hideMenuCommandCommand;
+        private Command hideMenuCommand;
         private readonly ObservableCollection<ShareMenuModel> menuItems;
         #endregion
         #region Public Properties

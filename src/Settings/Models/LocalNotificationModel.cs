@@ -5,7 +5,7 @@ namespace PelraTo.Settings.Models
     /// <summary>
     /// Plain record with no change notification, so bound views will not see later edits.
     /// </summary>
-    public class LocalNofiticationModel
+    public class LocalNotificationModel
     {
         private string title;
         private string body;
