@@ -14,7 +14,7 @@ namespace PelraTo.Shared.Views
             if (!(BindingContext is BaseViewModel vm))
                 return;
 
-            SingletonHolder115.Invoke(vm);
+            DisappearingNotifier.Invoke(vm);
         }
 
         protected override void OnAppearing()
@@ -22,7 +22,7 @@ namespace PelraTo.Shared.Views
             if (!(BindingContext is BaseViewModel vm))
                 return;
 
-            SingletonHolder116.Invoke(vm);
+            AppearingNotifier.Invoke(vm);
         }
 
         protected override bool OnBackButtonPressed()
