@@ -1,5 +1,5 @@
 // Stand-in for hidden data: the original class looks up the program's own hidden values by id.
-// It recovers nothing (shared/PLAN.md, "Hidden strings"): every lookup answers the type's default.
+// It recovers nothing: every lookup answers the type's default.
 using PelraTo.RosaryPrayer.Views;
 
 namespace App.Embedded

@@ -1,5 +1,5 @@
 // Stand-in for a hidden call: the original reaches a private member through a hidden id.
-// It recovers nothing (shared/PLAN.md, "Hidden strings"): the call does nothing.
+// It recovers nothing: the call does nothing.
 using PelraTo.RosaryPrayer.Views;
 
 namespace App.Embedded

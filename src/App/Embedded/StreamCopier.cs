@@ -1,5 +1,5 @@
 // Stand-in for the missing step of StreamDecryptor, the decoder of the program's hidden resources.
-// It decodes nothing (shared/PLAN.md, "Hidden strings"): every call is refused.
+// It decodes nothing: every call is refused.
 using System;
 using System.IO;
 
