@@ -31,8 +31,6 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		private string muteIcon;
 		private string playIcon;
 
-		private EventHandler playbackEndedEventHandler;
-
 		#endregion
 
 		#region Properties
@@ -214,49 +212,14 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 		#endregion
 		#region Events
 
-		/// <summary>
-		/// Lock-free add and remove: each loop retries the combine until no other thread has
-		/// replaced the delegate between the read and the compare-exchange.
-		/// </summary>
-		public event EventHandler PlaybackEnded
-		{
-			add
-			{
-				EventHandler handler;
-				EventHandler newHandler;
-				EventHandler temp = playbackEndedEventHandler;
-
-				do
-				{
-					handler = temp;
-					newHandler = (EventHandler)Delegate.Combine(handler, value);
-					temp = System.Threading.Interlocked.CompareExchange(ref playbackEndedEventHandler, newHandler, handler);
-				}
-				while (temp != handler);
-			}
-
-			remove
-			{
-				EventHandler handler;
-				EventHandler newHandler;
-				EventHandler temp = playbackEndedEventHandler;
-
-				do
-				{
-					handler = temp;
-					newHandler = (EventHandler)Delegate.Remove(handler, value);
-					temp = System.Threading.Interlocked.CompareExchange(ref playbackEndedEventHandler, newHandler, handler);
-				}
-				while (temp != handler);
-			}
-		}
+		public event EventHandler PlaybackEnded;
 
 		/// <summary>
 		/// Drops every subscriber at once, including those added by other code.
 		/// </summary>
 		public void ClearPlaybackEnded()
         {
-			playbackEndedEventHandler = null;
+			PlaybackEnded = null;
         }
 
 
@@ -371,7 +334,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 				return;
 			}
 
-			playbackEndedEventHandler?.Invoke(sender,e);
+			PlaybackEnded?.Invoke(sender,e);
 		}
 
 		private void OnPlayerPrepared(object sender,EventArgs e)

@@ -141,10 +141,9 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
     private bool CanPlay()
     {
-      IAudioPlayer player = this.audioPlayer;
-      if (player != null && this.FileIsLoaded && this.BackgroundMusicType != BackgroundMusicEnum.None)
+      if (this.audioPlayer != null && this.FileIsLoaded && this.BackgroundMusicType != BackgroundMusicEnum.None)
       {
-        return !string.IsNullOrEmpty(this.BackgroundMusicFile) == true;
+        return !string.IsNullOrEmpty(this.BackgroundMusicFile);
       }
 
       return false;
@@ -155,18 +154,12 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
     /// </summary>
     private void OnPlayerPrepared(object sender, EventArgs e)
     {
-      IAudioPlayer player = this.audioPlayer;
-      if (player == null)
-        return;
-
-      player.Play();
+      this.audioPlayer?.Play();
     }
 
     private void OnPlaybackEnded(object sender, EventArgs e)
     {
-      var handler = this.PlaybackEnded;
-      if (handler != null)
-        handler(sender, e);
+      this.PlaybackEnded?.Invoke(sender, e);
 
       // Replaying on end loops the track; Play runs only while a file is loaded and music is not
       // None, so a stopped or cleared file ends the loop.
@@ -175,9 +168,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
 
     private Task DoStop()
     {
-      IAudioPlayer player = this.audioPlayer;
-      if (player != null)
-        player.Stop();
+      this.audioPlayer?.Stop();
 
       return Task.FromResult(0);
     }
@@ -186,9 +177,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
     {
       if (this.FileIsLoaded && this.audioPlayer != null)
       {
-        IAudioPlayer player = this.audioPlayer;
-        if (player != null)
-          player.Pause();
+        this.audioPlayer.Pause();
       }
 
       return Task.FromResult(0);
@@ -199,9 +188,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
       // Clearing FileIsLoaded first makes a Play triggered by a late playback-ended event do
       // nothing.
       this.FileIsLoaded = false;
-      IAudioPlayer player = this.audioPlayer;
-      if (player != null)
-        player.Stop();
+      this.audioPlayer?.Stop();
 
       if (this.audioPlayer != null)
       {
@@ -209,9 +196,7 @@ namespace PelraTo.Shared.Views.Controls.AudioPlayer
         this.audioPlayer.PlayerPrepared -= this.OnPlayerPrepared;
       }
 
-      IAudioPlayer audioPlayer = this.audioPlayer;
-      if (audioPlayer != null)
-        audioPlayer.Dispose();
+      this.audioPlayer?.Dispose();
     }
   }
 }
