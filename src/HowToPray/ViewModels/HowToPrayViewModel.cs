@@ -93,12 +93,9 @@ namespace PelraTo.HowToPray.ViewModels
 
         private void Config()
         {
-            IList<HowToPrayModel> stepsList = this.data.Steps;
             // The provider's list is copied into a new ObservableCollection, so this view model
             // keeps its own list.
-            List<HowToPrayModel> tempListOfSteps = stepsList == null ? null : stepsList.ToList();
-
-            steps = new ObservableCollection<HowToPrayModel>(tempListOfSteps);
+            steps = new ObservableCollection<HowToPrayModel>(this.data.Steps?.ToList());
 
             // There must be at least one step, because First throws on an empty collection.
             CurrentStep = steps.First();

@@ -152,11 +152,7 @@ namespace PelraTo.IndividualPrayers.ViewModels
             if (AudioPlayerModel == null)
                 return;
 
-            var stopCommand = AudioPlayerModel?.StopCommand;
-            if (stopCommand == null)
-                return;
-
-            stopCommand?.Execute(null);
+            AudioPlayerModel.StopCommand?.Execute(null);
         }
 
         public override void Dispose()

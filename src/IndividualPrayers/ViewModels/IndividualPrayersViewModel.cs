@@ -57,11 +57,9 @@ namespace PelraTo.IndividualPrayers.ViewModels
 
         private ObservableCollection<PrayerModel> GetPrayers()
         {
-            var children = RosaryData.GetSinglePrayers();
             // Copies the returned prayers into an observable collection so that the list view can
             // track added and removed items.
-            var parents = new ObservableCollection<PrayerModel>(children);
-            return parents;
+            return new ObservableCollection<PrayerModel>(RosaryData.GetSinglePrayers());
         }
 
         #endregion

@@ -145,7 +145,7 @@ namespace PelraTo.Main.ViewModels
                        accept: AppResources.MasterPageDetail_Make_A_Donation,
                        acceptAction: async () =>
                        {
-                           await Browser.OpenAsync($"https://paypal.me/Ellerex?locale.x=fr_FR&country.x=FR", new BrowserLaunchOptions
+                           await Browser.OpenAsync("https://paypal.me/Ellerex?locale.x=fr_FR&country.x=FR", new BrowserLaunchOptions
                            {
                                LaunchMode = BrowserLaunchMode.External,
                                TitleMode = BrowserTitleMode.Show

@@ -173,8 +173,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
         {
             get
             {
-                var mystery = CurrentMystery;
-                var rosary = mystery?.Rosary;
+                var rosary = CurrentMystery?.Rosary;
                 if (rosary == null || CurrentMystery == null)
                     return App.Gradients.SorrowfulBackgroundGradient;
 
@@ -208,8 +207,7 @@ namespace PelraTo.RosaryPrayer.ViewModels
                 // The panel is forced closed when the current prayer has no readable text. When
                 // there is no prayer at all, the requested value is kept.
                 var isExpanded = value;
-                var prayer = CurrentPrayer;
-                if (prayer != null && string.IsNullOrWhiteSpace(CurrentPrayer.Text))
+                if (CurrentPrayer != null && string.IsNullOrWhiteSpace(CurrentPrayer.Text))
                     isExpanded = false;
 
                 _isFulltextExpanded = isExpanded;

@@ -18,8 +18,7 @@ namespace PelraTo.Shared.Providers {
         private AudioPlayerProvider() { }
 
         static IAudioPlayer CreateAudioPlayer() {
-            var qq = App.Instance.ServiceProvider.GetService(typeof(IAudioPlayer)) as IAudioPlayer;
-            return qq;
+            return App.Instance.ServiceProvider.GetService(typeof(IAudioPlayer)) as IAudioPlayer;
         }
     }
 }

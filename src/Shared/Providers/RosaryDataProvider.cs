@@ -45,9 +45,8 @@ namespace PelraTo.Shared.Providers
 
                 // Prayers must be deserialized first: both converters are built from that list.
                 RosaryScheme = JsonConvert.DeserializeObject<RosarySchemeModel>(rosarySchemeJson, new RosarySchemesJsonConverter(Prayers));
-            }catch(Exception e)
+            }catch(Exception)
             {
-                var msg = e.Message;
             }
         }
 

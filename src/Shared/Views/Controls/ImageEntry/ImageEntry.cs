@@ -21,10 +21,10 @@ namespace PelraTo.Shared.Views.Controls.ImageEntry
          typeof(Color), typeof(ImageEntry), Color.Gray, BindingMode.OneWay);
         public static readonly BindableProperty ImageHeightProperty = BindableProperty.Create("ImageHeight",
         
-         typeof(int), typeof(ImageEntry), (int)50, BindingMode.OneWay);
+         typeof(int), typeof(ImageEntry), 50, BindingMode.OneWay);
         public static readonly BindableProperty ImageWidthProperty = BindableProperty.Create("ImageWidth",
         
-         typeof(int), typeof(ImageEntry), (int)50, BindingMode.OneWay);
+         typeof(int), typeof(ImageEntry), 50, BindingMode.OneWay);
         public ImageEntry()
         {
             // This is only a request, so the layout may still give a different height.

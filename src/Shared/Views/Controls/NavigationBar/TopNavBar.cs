@@ -120,10 +120,10 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             //Rows and Columns
             thirdColumn = new ColumnDefinition { Width = new GridLength(16, GridUnitType.Auto) };
             // Added last, this 48-unit column is the fourth, rightmost one.
-            fourthColumn = new ColumnDefinition { Width = (GridLength)48 };
+            fourthColumn = new ColumnDefinition { Width = 48 };
             ColumnDefinitions = new ColumnDefinitionCollection
             {
-                new ColumnDefinition { Width = (GridLength)54 },
+                new ColumnDefinition { Width = 54 },
                 new ColumnDefinition { Width=new GridLength(0,GridUnitType.Star)},
                 thirdColumn,fourthColumn
             };
