@@ -8,7 +8,6 @@ using PelraTo.Shared.Commands;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.ViewModels;
 using PelraTo.Shared.Models;
-using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Providers;
 using PelraTo.Shared.Views.Controls.AudioPlayer;
 

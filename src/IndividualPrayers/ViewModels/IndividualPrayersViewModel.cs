@@ -7,7 +7,6 @@ using System.Windows.Input;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.ViewModels;
 using PelraTo.Shared.Models;
-using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Providers;
 
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using PelraTo.PrayTheRosary.ViewModels;
 using PelraTo.Shared.Commands;
 using PelraTo.Shared.Constants;
-using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Models;
 using PelraTo.Shared.Navigation;
 using PelraTo.Shared.Providers;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using PelraTo.Shared.Extensions;
 using PelraTo.Shared.Navigation;
 using Xamarin.Forms;
 

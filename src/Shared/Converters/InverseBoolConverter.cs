@@ -1,17 +1,16 @@
 using System;
 using System.Globalization;
-using PelraTo.Shared.Extensions;
 using Xamarin.Forms;
 
 namespace PelraTo.Shared.Converters
 {
     /// <summary>
-    /// Negates a bool through its integer form, so true gives false and false gives true.
+    /// Negates a bool: true gives false and false gives true.
     /// </summary>
     public class InverseBoolConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-            => ((bool)value).ToInt() == 0;
+            => !(bool)value;
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotImplementedException();
     }

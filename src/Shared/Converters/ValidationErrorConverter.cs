@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using PelraTo.Shared.Extensions;
 using Xamarin.Forms;
 
 namespace PelraTo.Shared.Converters
