@@ -71,7 +71,7 @@ namespace PelraTo.RosaryPrayer.Views
                     // Only 1 to 124 is kept; anything else, including negatives, is stored as 0.
                     // The check runs against the raw value, so setting 200 while the field is 0
                     // still stores 0 and raises a change.
-                    if (value > 0 && value <= 124)
+                    if (value > 0 && value <= SmallBeadSize)
                     {
                         beadPosition = value;
                     }
@@ -92,7 +92,7 @@ namespace PelraTo.RosaryPrayer.Views
                 if (prayerPosition != value)
                 {
                     // Same rule as BeadPosition with a ceiling of 341: 341 is kept, 342 becomes 0.
-                    if (value > 0 && value <= 341)
+                    if (value > 0 && value <= LargeBeadSize)
                     {
                         prayerPosition = value;
                     }

@@ -112,7 +112,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             // WidthRequest and HeightRequest are smaller than the margins, padding and row heights
             // below, so the final size depends on the parent layout.
             WidthRequest = 45;
-            HeightRequest = 53;
+            HeightRequest = Settings.TopBarHeight;
             // The default colour raises no property-changed callback, so the grid is given it here.
             base.BackgroundColor = BackgroundColor;
 
@@ -133,7 +133,7 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
             {
                 firstRow,
                 secondRow,
-                new RowDefinition { Height = new GridLength(53, GridUnitType.Absolute) }
+                new RowDefinition { Height = new GridLength(Settings.TopBarHeight, GridUnitType.Absolute) }
             };
 
             var view = new ContentView
@@ -177,8 +177,8 @@ namespace PelraTo.Shared.Views.Controls.NavigationBar
                 AutomationId="ShareButton",
                 VerticalOptions = LayoutOptions.Center,
                 Margin = new Thickness(57,16,16,16),
-                WidthRequest=44,
-                HeightRequest=44
+                WidthRequest=Settings.TopBarButtonSize,
+                HeightRequest=Settings.TopBarButtonSize
             };
 
             //Implement Colors
