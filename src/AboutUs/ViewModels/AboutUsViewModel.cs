@@ -94,20 +94,20 @@ namespace PelraTo.AboutUs.ViewModels
             }
         }
 
-        private async Task OpenReadMore(object cl)
+        private async Task OpenReadMore(object item)
         {
-            await NavigationService.NavigateToAsync<AboutUsDetailsViewModel>(cl);
+            await NavigationService.NavigateToAsync<AboutUsDetailsViewModel>(item);
         }
 
         /// <summary>
         /// Async void because Command&lt;string&gt; takes a synchronous action; exceptions must be
         /// caught here or they escape to the synchronization context.
         /// </summary>
-        private async void OpenBrowser(string p)
+        private async void OpenBrowser(string url)
         {
             try
             {
-                await Browser.OpenAsync(p, new BrowserLaunchOptions
+                await Browser.OpenAsync(url, new BrowserLaunchOptions
                 {
                     LaunchMode = BrowserLaunchMode.SystemPreferred,
                     TitleMode = BrowserTitleMode.Default,

@@ -28,7 +28,7 @@ namespace PelraTo.HowToPray.ViewModels
         private bool isPreviousStepButtonVisible = false;
         private bool isNextStepButtonVisible = true;
 
-        protected ObservableCollection<HowToPrayModel> steps
+        protected ObservableCollection<HowToPrayModel> Steps
         {
             get => this.listOfSteps;
             set
@@ -95,31 +95,31 @@ namespace PelraTo.HowToPray.ViewModels
         {
             // The provider's list is copied into a new ObservableCollection, so this view model
             // keeps its own list.
-            steps = new ObservableCollection<HowToPrayModel>(this.data.Steps?.ToList());
+            Steps = new ObservableCollection<HowToPrayModel>(this.data.Steps?.ToList());
 
             // There must be at least one step, because First throws on an empty collection.
-            CurrentStep = steps.First();
+            CurrentStep = Steps.First();
         }
 
         private void ShowNextSection(HowToPrayModel currentHowToPrayModel)
         {
             // The index is derived from the step passed in by the command, not from CurrentStep.
-            int nextSectionIndex = steps.IndexOf(currentHowToPrayModel) + 1;
+            int nextSectionIndex = Steps.IndexOf(currentHowToPrayModel) + 1;
 
             // Visibility is set from the target index before CurrentStep changes, so both buttons
             // match the step about to be shown.
             CheckIfNextOrPreviousButtonShouldBeVisible(nextSectionIndex);
 
-            CurrentStep = steps.ElementAt(nextSectionIndex);
+            CurrentStep = Steps.ElementAt(nextSectionIndex);
         }
 
         private void ShowPreviousSection(HowToPrayModel currentHowToPrayModel)
         {
-            int previousSectionIndex = steps.IndexOf(currentHowToPrayModel) - 1;
+            int previousSectionIndex = Steps.IndexOf(currentHowToPrayModel) - 1;
 
             CheckIfNextOrPreviousButtonShouldBeVisible(previousSectionIndex);
 
-            CurrentStep = steps.ElementAt(previousSectionIndex);
+            CurrentStep = Steps.ElementAt(previousSectionIndex);
         }
 
         private void CheckIfNextOrPreviousButtonShouldBeVisible(int currentSectionIndex)
@@ -129,7 +129,7 @@ namespace PelraTo.HowToPray.ViewModels
 
             // The forward button is hidden only on the last index. With 5 steps, index 4 hides it
             // and indexes 0 to 3 show it.
-            IsNextStepButtonVisible = (currentSectionIndex == (steps.Count - 1)) == false;
+            IsNextStepButtonVisible = (currentSectionIndex == (Steps.Count - 1)) == false;
         }
     }
 }

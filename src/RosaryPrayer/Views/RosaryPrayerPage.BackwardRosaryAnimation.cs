@@ -19,24 +19,24 @@ namespace PelraTo.RosaryPrayer.Views
                 this.PrayerPosition = ArrayData.GetInt(247);
             }
 
-            int alphaStart = SingletonHolder69.a(this);
+            int fromHere = SingletonHolder69.a(this);
             // The segment end is the start position minus a fixed offset, so each playback runs
             // back from the current prayer position.
-            int alphaEnd = alphaStart - ArrayData.GetInt(242);
+            int endThere = fromHere - ArrayData.GetInt(242);
 
             SetTopAnimationVisible(false);
 
             ProgressAnimation.PlayFrameSegment(
-                SingletonHolder70.a(SingletonHolder56.a(this)) ? alphaStart : alphaEnd,
-                alphaEnd);
+                SingletonHolder70.a(SingletonHolder56.a(this)) ? fromHere : endThere,
+                endThere);
 
             OutroAnimation.PlayFrameSegment(
-                SingletonHolder67.a(SingletonHolder56.a(this)) ? alphaStart : alphaEnd,
-                alphaEnd);
+                SingletonHolder67.a(SingletonHolder56.a(this)) ? fromHere : endThere,
+                endThere);
 
             // The end frame is kept as the pending position so the next sequence can pick up from
             // where this segment stops.
-            this.pendingPrayerPosition = alphaEnd;
+            this.pendingPrayerPosition = endThere;
 
             await Task.Delay(ArrayData.GetInt(275));
 

@@ -118,26 +118,26 @@ namespace PelraTo.RosaryPrayer.Views
             PrayerPosition = pendingPrayerPosition;
         }
 
-        private void SetPrimaryAnimationVisible(bool isBigDigit)
+        private void SetPrimaryAnimationVisible(bool isForward)
         {
             // Exactly one of the two animations is visible at a time.
-            IntroAnimation.IsVisible = isBigDigit;
-            PrayerAnimation.IsVisible = isBigDigit == false;
+            IntroAnimation.IsVisible = isForward;
+            PrayerAnimation.IsVisible = isForward == false;
         }
 
-        private async Task AnimateAnimationView2(RosaryPrayerEventArgs e)
+        private async Task ResetBeadPosition(RosaryPrayerEventArgs e)
         {
             // InitialOffset is 0, which the setter treats as its reset value.
             BeadPosition = InitialOffset;
         }
 
-        private void SetTopAnimationVisible(bool eventType)
+        private void SetTopAnimationVisible(bool isForward)
         {
             // The "top1"/"1" views and the "top2"/"2" views are always set to opposite visibility.
-            ViewModel.IsVisibleAnimationView3_top1 = eventType;
-            ViewModel.IsVisibleAnimationView3_1 = eventType;
-            ViewModel.IsVisibleAnimationView3_top2 = eventType == false;
-            ViewModel.IsVisibleAnimationView3_2 = eventType == false;
+            ViewModel.IsVisibleAnimationView3_top1 = isForward;
+            ViewModel.IsVisibleAnimationView3_1 = isForward;
+            ViewModel.IsVisibleAnimationView3_top2 = isForward == false;
+            ViewModel.IsVisibleAnimationView3_2 = isForward == false;
         }
     }
 }

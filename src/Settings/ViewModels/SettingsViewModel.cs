@@ -259,17 +259,17 @@ namespace PelraTo.Settings.ViewModels
                 DateTime.Now.Year.ToString()
             };
 
-            string getDate = string.Concat(datesArranged);
+            string todayDate = string.Concat(datesArranged);
 
             // SelectedTime.ToString() gives text such as "19:30:00", which is parsed with today's
             // date and then formatted invariantly as "07:30 PM".
-            string getSelectedTime = Convert.ToDateTime(SelectedTime.ToString())
+            string pickedTime = Convert.ToDateTime(SelectedTime.ToString())
                 .ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
 
             // Combines today's date with the picked time. For month 3, day 5 and 19:30, the string
             // is "03/05/yyyy 07:30 PM", giving 19:30 today. Both sides use the invariant culture,
             // so the round trip matches the format.
-            return DateTime.ParseExact($"{getDate} {getSelectedTime}", "MM/dd/yyyy hh:mm tt",
+            return DateTime.ParseExact($"{todayDate} {pickedTime}", "MM/dd/yyyy hh:mm tt",
                 System.Globalization.CultureInfo.InvariantCulture);
         }
 
